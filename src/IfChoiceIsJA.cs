@@ -1,0 +1,38 @@
+using System.Linq;
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Switches a choice's font to the Japanese asset when its text holds Japanese characters.
+/// </summary>
+public class IfChoiceIsJA : MonoBehaviour
+{
+    public bool isJapanese;
+
+    public TMP_FontAsset japanese;
+
+    bool check;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Checked once at start; text changed later is not rechecked.
+        check = IsJapanese(GetComponent<TextMeshProUGUI>().text);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(check == true)
+        {
+            GetComponent<TextMeshProUGUI>().font = japanese;
+        }
+    }
+
+    public bool IsJapanese(string text)
+    {
+        // Compares UTF-16 chars, so the upper bound above 0xFFFF has no effect and every char from
+        // 0x4E00 up matches.
+        return text.Any(c => c >= 0x4E00 && c <= 0x30EFF);
+    }
+}
