@@ -1,0 +1,54 @@
+// Stand-in for Unity's UnityEngine.EventSystems: the current EventSystem and its selected object, and
+// the pointer handler interfaces. Not the real UI system: there is no raycasting or navigation input.
+namespace UnityEngine.EventSystems
+{
+    public class UIBehaviour : MonoBehaviour
+    {
+        protected virtual void Awake() { }
+        protected virtual void Start() { }
+        protected virtual void OnEnable() { }
+        protected virtual void OnDisable() { }
+    }
+
+    public class EventSystem : UIBehaviour
+    {
+        public static EventSystem current { get; set; }
+
+        public GameObject firstSelectedGameObject;
+        public bool sendNavigationEvents { get; set; } = true;
+        public GameObject currentSelectedGameObject { get; private set; }
+
+        protected override void OnEnable()
+        {
+            base.OnEnable();
+            current = this;
+        }
+
+        public void SetSelectedGameObject(GameObject selected) => SetSelectedGameObject(selected, new BaseEventData(this));
+        public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
+        {
+            if (currentSelectedGameObject == selected) return;
+            var previous = currentSelectedGameObject;
+            currentSelectedGameObject = selected;
+            if (previous) foreach (var h in previous.GetComponents<IDeselectHandler>()) h.OnDeselect(pointer);
+            if (selected) foreach (var h in selected.GetComponents<ISelectHandler>()) h.OnSelect(pointer);
+        }
+    }
+
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem) { }
+        public GameObject selectedObject { get; set; }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
+    public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
+}

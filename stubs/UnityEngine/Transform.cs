@@ -1,0 +1,103 @@
+// Stand-in for Unity's UnityEngine.Transform and RectTransform: a hierarchy in sibling order with
+// positions, scale and rotation. Not the real engine: a world position is the parent's position plus
+// the local one (parent scale and rotation are not applied), which is all a 2D scene of these scripts reads.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        readonly List<Transform> children = new List<Transform>();
+        Transform parentTransform;
+
+        public Vector3 localPosition { get; set; }
+        public Vector3 localScale { get; set; } = Vector3.one;
+        public Vector3 localEulerAngles { get; set; }
+
+        public Vector3 position
+        {
+            get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+            set => localPosition = parentTransform == null ? value : value - parentTransform.position;
+        }
+        public Vector3 eulerAngles
+        {
+            get => parentTransform == null ? localEulerAngles : parentTransform.eulerAngles + localEulerAngles;
+            set => localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles;
+        }
+        public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
+        public Quaternion localRotation { get => Quaternion.Euler(localEulerAngles); set => localEulerAngles = value.eulerAngles; }
+        public Vector3 up => Quaternion.Euler(eulerAngles) * Vector3.up;
+        public Vector3 right => Quaternion.Euler(eulerAngles) * Vector3.right;
+
+        public Transform parent { get => parentTransform; set => SetParent(value); }
+        public Transform root => parentTransform == null ? this : parentTransform.root;
+        public int childCount => children.Count;
+
+        public void SetParent(Transform newParent) => SetParent(newParent, true);
+        public void SetParent(Transform newParent, bool worldPositionStays)
+        {
+            var world = position;
+            var worldAngles = eulerAngles;
+            bool wasActive = gameObject.activeInHierarchy;
+            parentTransform?.children.Remove(this);
+            parentTransform = newParent;
+            newParent?.children.Add(this);
+            if (worldPositionStays) { position = world; eulerAngles = worldAngles; }
+            if (wasActive != gameObject.activeInHierarchy)
+            {
+                if (wasActive) Host.Deactivate(gameObject);
+                else Host.Activate(gameObject);
+            }
+        }
+
+        internal void RemoveChild(Transform child) => children.Remove(child);
+
+        public Transform GetChild(int index) => children[index];
+        public Transform Find(string name) => children.Find(c => c.name == name);
+        public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
+        public void SetSiblingIndex(int index)
+        {
+            if (parentTransform == null) return;
+            parentTransform.children.Remove(this);
+            parentTransform.children.Insert(System.Math.Min(index, parentTransform.children.Count), this);
+        }
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+
+        public void Translate(Vector3 translation) => position += translation;
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+        public void Rotate(Vector3 eulers) => localEulerAngles += eulers;
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+
+        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+
+        internal void CopyFrom(Transform other)
+        {
+            localPosition = other.localPosition;
+            localScale = other.localScale;
+            localEulerAngles = other.localEulerAngles;
+            if (other.parentTransform != null && parentTransform == null && other.gameObject == gameObject)
+            {
+                // Replacing a GameObject's Transform by a RectTransform keeps its place in the hierarchy.
+                int index = other.GetSiblingIndex();
+                parentTransform = other.parentTransform;
+                parentTransform.children[index] = this;
+            }
+            if (other.gameObject == gameObject)
+                foreach (var child in other.children) { children.Add(child); child.parentTransform = this; }
+        }
+    }
+
+    public class RectTransform : Transform
+    {
+        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
+        public Vector2 sizeDelta { get; set; }
+        public Vector2 anchorMin { get; set; }
+        public Vector2 anchorMax { get; set; }
+        public Vector2 pivot { get; set; }
+        public Vector2 offsetMin { get; set; }
+        public Vector2 offsetMax { get; set; }
+        public Rect rect => new Rect(0, 0, sizeDelta.x, sizeDelta.y);
+    }
+}
