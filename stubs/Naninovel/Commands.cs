@@ -122,10 +122,17 @@ namespace Naninovel
 
         static Dictionary<string, Type> commandTypes;
 
+        // The commands are looked up in the loaded assemblies and in those that the game's assemblies
+        // (the ones built on this stand-in) reference, as Naninovel finds them in the project.
         static Type CommandType(string alias)
         {
-            if (commandTypes == null)
+            if (commandTypes == null || !commandTypes.ContainsKey(alias))
             {
+                var stubs = typeof(Command).Assembly.GetName().Name;
+                foreach (var reference in AppDomain.CurrentDomain.GetAssemblies()
+                             .Where(a => a.GetReferencedAssemblies().Any(r => r.Name == stubs))
+                             .SelectMany(a => a.GetReferencedAssemblies()).ToArray())
+                    Assembly.Load(reference);
                 commandTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
                 var types = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
                     .Where(t => typeof(Command).IsAssignableFrom(t) && !t.IsAbstract);

@@ -95,6 +95,57 @@ namespace AssemblyCSharp.Tests
             Assert.Equal("true", Var("solitaireLost"));
             Assert.True(next.discarded);
             Assert.Equal(next.cardNumber, controller.currentDiscardCardNumber);
+            Assert.Empty(Host.Errors);
+        }
+
+        CardController SelectFirstOpen(int rank, int pile)
+        {
+            Deal();
+            Play("@getAvailableCards");
+            Play("@initialSelect");
+            var card = Open[0];
+            card.cardNumber = rank;
+            controller.currentDiscardCardNumber = pile;
+            return card;
+        }
+
+        [Theory]
+        [InlineData(1, 13, "true")]
+        [InlineData(1, 12, "false")]
+        [InlineData(13, 1, "true")]
+        [InlineData(13, 2, "false")]
+        [InlineData(7, 6, "true")]
+        [InlineData(7, 9, "false")]
+        public void DiscardTakesOneRankEitherSideWithKingAndAceWrapping(int rank, int pile, string accepted)
+        {
+            var card = SelectFirstOpen(rank, pile);
+            Play("@discardCard");
+            Assert.Equal(accepted, Var("canDiscard"));
+            Assert.Equal(accepted == "true", card.discarded);
+            Assert.Equal(accepted == "true" ? rank : pile, controller.currentDiscardCardNumber);
+        }
+
+        [Theory]
+        [InlineData("True", true)]
+        [InlineData(null, false)]
+        public void TurningOverTheBetColourIsNotALoss(string bet, bool red)
+        {
+            Deal();
+            var next = Cards.Where(c => c.slot == 0 && !c.discarded).OrderBy(c => c.GetComponent<SpriteRenderer>().sortingOrder).First();
+            next.red = red;
+            if (bet != null) SetVar("colorBetRed", bet);
+            Play("@turnOverCard");
+            Assert.Null(Var("solitaireLost"));
+            Assert.True(next.discarded);
+        }
+
+        [Fact]
+        public void TheTwentyEighthDiscardWins()
+        {
+            SelectFirstOpen(5, 4);
+            controller.cardsDiscarded = 27;
+            Play("@discardCard");
+            Assert.Equal("true", Var("s_win"));
         }
     }
 }
