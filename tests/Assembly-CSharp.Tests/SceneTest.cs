@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Naninovel;
 using UnityEngine;
 using Xunit;
@@ -37,5 +38,34 @@ namespace AssemblyCSharp.Tests
         }
 
         protected static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
+
+        /// <summary>
+        /// The order in which the seeded Fisher-Yates shuffle the card games use deals count
+        /// cards: element k is the index of the child dealt k-th. Random is seeded again after.
+        /// </summary>
+        protected static int[] SeededDealOrder(int count)
+        {
+            var order = Enumerable.Range(0, count).ToArray();
+            for (int t = 0; t < count; t++)
+            {
+                int r = UnityEngine.Random.Range(t, count);
+                (order[t], order[r]) = (order[r], order[t]);
+            }
+            UnityEngine.Random.InitState(1);
+            return order;
+        }
+
+        /// <summary>A playing card: face sprite, CardController and a selection marker as child 0.</summary>
+        protected static CardController MakeCard(GameObject parent, int number, bool red)
+        {
+            var card = Make($"card_{number}_{(red ? "red" : "black")}", parent);
+            Add<SpriteRenderer>(card).sprite = new Sprite(card.name);
+            var controller = Add<CardController>(card);
+            controller.cardBack = new Sprite("back");
+            controller.cardNumber = number;
+            controller.red = red;
+            Add<SpriteRenderer>(Make("marker", card));
+            return controller;
+        }
     }
 }

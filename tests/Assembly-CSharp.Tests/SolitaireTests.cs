@@ -28,16 +28,7 @@ namespace AssemblyCSharp.Tests
             for (int row = 0; row < rows.Length; row++)
                 for (int i = 0; i < rows[row]; i++)
                     Make("slot", slots).transform.position = new Vector3(i - rows[row] / 2f, 1f - row * 0.5f, 0);
-            for (int n = 0; n < 52; n++)
-            {
-                var card = Make($"card_{n}", table);
-                Add<SpriteRenderer>(card).sprite = new Sprite($"face_{n}");
-                var cc = Add<CardController>(card);
-                cc.cardBack = new Sprite("back");
-                cc.cardNumber = n % 13 + 1;
-                cc.red = n / 13 % 2 == 0;
-                Add<SpriteRenderer>(Make("marker", card));
-            }
+            for (int n = 0; n < 52; n++) MakeCard(table, n % 13 + 1, n / 13 % 2 == 0);
             var ui = Make("CardsRemainingUI", root);
             var label = Make("CardsRemaining", ui, typeof(RectTransform));
             remaining = Add<TextMeshProUGUI>(label);
