@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+namespace AssemblyCSharp.Tests
+{
+    public class MagneticKnightsTests : SceneTest
+    {
+        /// <summary>
+        /// MagneticKnightsActivator over "MagneticKnightsController" on a 4x4 board, with two
+        /// pebbles, two knights and the selector.
+        /// </summary>
+        [Fact]
+        public void TheFirstKnightIsSelectedAndShowsItsMoves()
+        {
+            var root = Make("MagneticKnights");
+            root.SetActive(false);
+            Add<MagneticKnightsActivator>(root);
+            var board = Make("MagneticKnightsController", root);
+            var controller = Add<MagneticKnightsController>(board);
+            var slots = new GameObject[16];
+            for (int n = 1; n <= 16; n++)
+            {
+                var slot = slots[n - 1] = Make($"slot_{n}", board);
+                slot.transform.position = new Vector3((n - 1) % 4, -((n - 1) / 4), 0);
+                Add<SpriteRenderer>(slot);
+                Add<MagneticKnightSlot>(slot).slot = n;
+                typeof(MagneticKnightsController).GetField($"slot_{n}").SetValue(controller, slot);
+            }
+            controller.Pebble_1 = Make("Pebble_1", board);
+            controller.Pebble_2 = Make("Pebble_2", board);
+            controller.Knight_1 = Make("Knight_1", board);
+            controller.Knight_2 = Make("Knight_2", board);
+            controller.Selector = Make("Selector", board);
+            Add<SpriteRenderer>(controller.Selector).enabled = false;
+            (controller.objective_1, controller.objective_2, controller.knightStart_1, controller.knightStart_2) = (16, 13, 1, 4);
+            controller.padding = 0.2f;
+            controller.slotSelected = Color.red;
+            controller.slotNormal = Color.white;
+            board.SetActive(false);
+            root.SetActive(true);
+
+            SetVar("magneticKnightsOn", "True");
+            Run(0.1f);
+            Assert.Equal(slots[0].transform.position, controller.Knight_1.transform.position);
+            Assert.Equal(slots[3].transform.position, controller.Knight_2.transform.position);
+            Assert.Equal(slots[15].transform.position + new Vector3(0.2f, -0.2f, 0), controller.Pebble_1.transform.position);
+
+            Play("@MagneticKnights magneticKnightsCommand:Knight1");
+            Assert.Equal(slots[0].transform.position + new Vector3(0, -0.15f, 0), controller.Selector.transform.position);
+            Assert.True(controller.Selector.GetComponent<SpriteRenderer>().enabled);
+
+            SetVar("currentKnight", "1");
+            Play("@MagneticKnights magneticKnightsCommand:PossibleMovements");
+            Assert.Equal(Color.red, slots[6].GetComponent<SpriteRenderer>().color);
+            Assert.Equal(Color.red, slots[9].GetComponent<SpriteRenderer>().color);
+            Assert.Equal(Color.white, slots[5].GetComponent<SpriteRenderer>().color);
+            Assert.False(controller.Selector.GetComponent<SpriteRenderer>().enabled);
+            Assert.Empty(Host.Errors);
+        }
+    }
+}
