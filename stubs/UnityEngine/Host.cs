@@ -56,6 +56,17 @@ namespace UnityEngine
             foreach (var b in target.components.OfType<MonoBehaviour>().Where(Runs).ToArray()) Send(b, "OnMouseDown");
         }
 
+        /// <summary>
+        /// Makes a prefab of an object built inactive: an asset outside the scene, active as Unity's
+        /// prefabs are, that Instantiate copies into the scene.
+        /// </summary>
+        public static GameObject Prefab(GameObject root)
+        {
+            foreach (var g in root.Subtree().ToArray()) GameObject.Scene.Remove(g);
+            root.MakeAsset();
+            return root;
+        }
+
         /// <summary>Empties the scene and every stand-in's state, as a new run of the game would.</summary>
         public static void Reset()
         {

@@ -94,6 +94,8 @@ namespace UnityEngine
             else Host.Deactivate(this);
         }
 
+        internal void MakeAsset() => active = true;
+
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
