@@ -499,8 +499,8 @@ public class ExorcismoController : MonoBehaviour
     void StartExorcism()
     {
         GameObject auto = null;
-        // With int arguments, Random.Range excludes the upper bound, so this yields 1 to 4.
-        int randomInRange = UnityEngine.Random.Range(1, 5);
+        // With int arguments, Random.Range excludes the upper bound, so this yields 1 to 5.
+        int randomInRange = UnityEngine.Random.Range(1, 6);
         switch (randomInRange)
         {
             case 1: auto = Autos.transform.GetChild(0).gameObject; break;
@@ -611,7 +611,7 @@ public class ExorcismoController : MonoBehaviour
     {
         GameObject go;
         GameObject currentWarning;
-        if (UnityEngine.Random.Range(1, 2) == 1)
+        if (UnityEngine.Random.Range(1, 3) == 1)
         {
             go = RejaIzquierda;
             currentWarning = Warnings.transform.GetChild(0).gameObject;
