@@ -250,13 +250,27 @@ public class EstampitasController : MonoBehaviour
        
     }
 
+    /// <summary>
+    /// Moves the selection one card through currentEstampita, which Update reads; the flags
+    /// CanSelect last wrote stop it at the ends of the row.
+    /// </summary>
     public void EstampitaSelectLeft()
     {
-        
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return;
+        if (estampitaIzq == "true")
+        {
+            variableManager.SetVariableValue("currentEstampita", (current - 1).ToString());
+        }
     }
 
     public void EstampitaSelectRight()
     {
-       
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return;
+        if (estampitaDer == "true")
+        {
+            variableManager.SetVariableValue("currentEstampita", (current + 1).ToString());
+        }
     }
 }
