@@ -191,8 +191,8 @@ public class bk_suspicionController : MonoBehaviour
         string speaker = text.text;
         // Speaker names are matched exactly in English and Japanese, so a change in case or
         // spelling stops the match.
-        bool isSuspect = speaker == "VINCENT" || speaker == "KEITH" || speaker == "MONIQUE" || speaker == "KEVIN" || speaker == "LUCA"
-            || speaker == "ヴィンセント" || speaker == "キース" || speaker == "モニーク" || speaker == "ケビン" || speaker == "ルカ";
+        bool isSuspect = speaker == "VINCENT" || speaker == "KEITH" || speaker == "MONIQUE" || speaker == "KEVIN" || speaker == "LUCA" || speaker == "TONI"
+            || speaker == "ヴィンセント" || speaker == "キース" || speaker == "モニーク" || speaker == "ケビン" || speaker == "ルカ" || speaker == "トニー";
 
         if (isSuspect
             && text.transform.parent.gameObject.activeSelf
@@ -202,7 +202,6 @@ public class bk_suspicionController : MonoBehaviour
             control = true;
             switch (speaker)
             {
-                // TONI is not in the suspect list above, so this case is never reached.
                 case "TONI":
                 case "トニー":
                     current = "Toni";

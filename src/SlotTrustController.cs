@@ -465,22 +465,22 @@ private void AdjustTrustIfSkipping()
     {
         switch (currentCharacter)
         {
-            case "vincent":
+            case "Vincent":
                 oldTrust_vincent = currentTrust;
                 break;
-            case "toni":
+            case "Toni":
                 oldTrust_toni = currentTrust;
                 break;
-            case "monique":
+            case "Monique":
                 oldTrust_monique = currentTrust;
                 break;
-            case "keith":
+            case "Keith":
                 oldTrust_keith = currentTrust;
                 break;
-            case "luca":
+            case "Luca":
                 oldTrust_luca = currentTrust;
                 break;
-            case "kevin":
+            case "Kevin":
                 oldTrust_kevin = currentTrust;
                 break;
         }
