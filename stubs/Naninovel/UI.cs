@@ -32,6 +32,20 @@ namespace Naninovel.UI
 
     public class TitleMenu : CustomUI { }
 
+    /// <summary>The save/load menu: the mode it shows, and the mode of the slots used last.</summary>
+    public class SaveLoadMenu : CustomUI, ISaveLoadUI
+    {
+        public SaveLoadUIPresentationMode PresentationMode { get; set; }
+
+        /// <summary>Host hook: the mode whose slots the player used last.</summary>
+        public SaveLoadUIPresentationMode LastLoadMode { get; set; } = SaveLoadUIPresentationMode.Load;
+
+        public SaveLoadUIPresentationMode GetLastLoadMode() => LastLoadMode;
+    }
+
+    /// <summary>The backlog (log) panel.</summary>
+    public class BacklogPanel : CustomUI, IBacklogUI { }
+
     public class ScriptableButton : MonoBehaviour
     {
         public Button UIComponent { get; private set; }
