@@ -32,8 +32,9 @@ namespace AssemblyCSharp.Tests
         /// <summary>A new object under the parent, with the components in order.</summary>
         protected static GameObject Make(string name, GameObject parent = null, params Type[] components)
         {
-            var go = new GameObject(name, components);
+            var go = new GameObject(name, components.Where(c => c == typeof(RectTransform)).ToArray());
             if (parent != null) go.transform.SetParent(parent.transform, false);
+            foreach (var component in components.Where(c => c != typeof(RectTransform))) go.AddComponent(component);
             return go;
         }
 
