@@ -161,7 +161,7 @@ namespace AssemblyCSharp.Tests
             SetVar("currentHSContrincante", "1");
             Play("@VSDiceHopscotch VSHSCommand:StartRace");
             Assert.Equal(10, die.currentSlot);
-            Assert.Single(Enumerable.Range(2, 8).Where(StoneOn));
+            Assert.Single(Enumerable.Range(2, 8), StoneOn);
 
             bool pickedUp = false;
             while (Var("HSLost") != "True" && Time.time < 3000f)
