@@ -113,6 +113,7 @@ public class CurrentTellaRioController : MonoBehaviour {
                     ChangeSaveLoadMenu(tellaRio);
                     ChangeGalleryMenu(tellaRio);
                     ChangeEndingGallery(tellaRio);
+                    ChangeLoadingIcon(tellaRio);
                     tellaRioControlTitle = tellaRio;
                 }
 
@@ -132,6 +133,7 @@ public class CurrentTellaRioController : MonoBehaviour {
                     ChangeSaveLoadMenu(tellaRio);
                     ChangeGalleryMenu(tellaRio);
                     ChangeEndingGallery(tellaRio);
+                    ChangeLoadingIcon(tellaRio);
                     tellaRioControlTitle = tellaRio;
                 }
 

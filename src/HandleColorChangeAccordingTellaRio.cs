@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Naninovel;
 
 /// <summary>
-/// Tints this Image with one of three colors chosen by the "currentTellaRio" story variable.
+/// Tints this Image with one of three colors chosen by the "G_tellaRio" story variable.
 /// </summary>
 public class HandleColorChangeAccordingTellaRio : MonoBehaviour
 {
@@ -51,7 +51,7 @@ public class HandleColorChangeAccordingTellaRio : MonoBehaviour
     private void OnEnable()
     {
         var variableManager = Engine.GetService<ICustomVariableManager>(); if (variableManager == null) return;
-        tellaRio = variableManager.GetVariableValue("currentTellaRio");
+        tellaRio = variableManager.GetVariableValue("G_tellaRio");
         ChangeColorHandleAccordingTellaRio(tellaRio);
     }
 

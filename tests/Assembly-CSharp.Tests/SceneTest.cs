@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Naninovel;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -39,6 +40,30 @@ namespace AssemblyCSharp.Tests
         }
 
         protected static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
+
+        /// <summary>
+        /// "ShoulderIconController" with the input prompts and the control panel's Auto (the
+        /// Naninovel Auto button), Skip, Log and Menu buttons, and eight icons per story.
+        /// </summary>
+        protected static ShoulderIconController MakeShoulderIcons(GameObject parent = null)
+        {
+            var go = Make("ShoulderIconController", parent);
+            go.SetActive(false);
+            var icons = Add<ShoulderIconController>(go);
+            foreach (var field in typeof(ShoulderIconController).GetFields())
+                if (field.FieldType == typeof(GameObject) && field.Name.Length > 4)
+                    field.SetValue(icons, Make(field.Name, go));
+            foreach (var (field, name) in new[] { ("Auto", "AutoButton"), ("Skip", "SkipButton"), ("Log", "LogButton"), ("Menu", "MenuButton") })
+            {
+                var button = Make(name, go, typeof(Image), typeof(Button));
+                if (field == "Auto") Add<Naninovel.UI.ControlPanelPlayButtonPP>(button);
+                typeof(ShoulderIconController).GetField(field).SetValue(icons, button);
+            }
+            Sprite[] Icons(string story, int count) => Enumerable.Range(0, count).Select(i => new Sprite($"{story}_{i}")).ToArray();
+            (icons.mm66_icons, icons.vl_icons, icons.bk_icons) = (Icons("mm66", 8), Icons("vl", 16), Icons("bk", 8));
+            go.SetActive(true);
+            return icons;
+        }
 
         /// <summary>
         /// The order in which the seeded Fisher-Yates shuffle the card games use deals count
