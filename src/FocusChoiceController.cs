@@ -43,7 +43,7 @@ public class FocusChoiceController : MonoBehaviour
                         m_EventSystem.currentSelectedGameObject.gameObject.name == "LoadButton_Pause" ||
                         m_EventSystem.currentSelectedGameObject.gameObject.name == "SettingsButton_Pause" ||
                         m_EventSystem.currentSelectedGameObject.gameObject.name == "TitleButton_Pause" ||
-                        m_EventSystem.currentSelectedGameObject.gameObject.name == "ConfirmButton" ||
+                        m_EventSystem.currentSelectedGameObject.gameObject.name == "ConfirmScreenConfirmButton" ||
                         m_EventSystem.currentSelectedGameObject.gameObject.name == "ConfirmScreenCancelButton") {
                         // Clearing the selection here lets the null check below start the delayed
                         // selection.
