@@ -34,7 +34,6 @@ namespace Naninovel
     public class StringParameter
     {
         public string Value { get; set; }
-        public bool HasValue => Value != null;
         public static implicit operator string(StringParameter parameter) => parameter?.Value;
         public static implicit operator StringParameter(string value) => new StringParameter { Value = value };
         public override string ToString() => Value;

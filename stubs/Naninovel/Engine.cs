@@ -39,7 +39,6 @@ namespace Naninovel
     {
         string GetVariableValue(string name);
         void SetVariableValue(string name, string value);
-        bool VariableExists(string name);
         void ResetLocalVariables();
     }
 
@@ -167,7 +166,6 @@ namespace Naninovel.Variables
 
         public string GetVariableValue(string name) => variables.TryGetValue(name, out var value) ? value : null;
         public void SetVariableValue(string name, string value) => variables[name] = value;
-        public bool VariableExists(string name) => variables.ContainsKey(name);
 
         // Global variables are the ones whose names start with "G_"; the others belong to a playthrough.
         public void ResetLocalVariables()

@@ -20,8 +20,5 @@ namespace Naninovel
         }
     }
 
-    public readonly struct AsyncToken
-    {
-        public bool Canceled => false;
-    }
+    public readonly struct AsyncToken { }
 }

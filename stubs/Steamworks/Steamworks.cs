@@ -11,7 +11,6 @@ namespace Steamworks
         internal static bool Running;
         public static bool Init() => Running = true;
         public static void Shutdown() => Running = false;
-        public static void RunCallbacks() { }
     }
 
     public static class SteamUserStats

@@ -157,7 +157,7 @@ namespace UnityEngine
                 Debug.LogError($"Coroutine couldn't be started because the game object '{owner.name}' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, routine = routine };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             coroutines.Add(c);
             Step(c);
@@ -223,12 +223,6 @@ namespace UnityEngine
 
         internal static void After(Object owner, float delay, Action action) =>
             invokes.Add(new Invocation { owner = owner, action = action, at = Time.time + delay, repeat = -1f });
-
-        internal static void CancelInvoke(MonoBehaviour owner, string method) =>
-            invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-            invokes.Any(i => i.owner == (object)owner && i.method == method);
 
         static void RunInvokes()
         {

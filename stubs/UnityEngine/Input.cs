@@ -20,8 +20,6 @@ namespace UnityEngine
 
         // ---- what the scripts read ----
         public static bool GetKeyDown(string key) => keys.Contains(key);
-        public static bool GetKey(string key) => keys.Contains(key);
-        public static bool GetButtonDown(string button) => keys.Contains(button);
         public static float GetAxis(string axis) => axes.TryGetValue(axis, out var v) ? v : 0f;
         public static float GetAxisRaw(string axis) => GetAxis(axis);
         public static bool GetMouseButtonDown(int button) => mouseButtons.Contains(button);

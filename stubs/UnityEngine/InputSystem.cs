@@ -17,7 +17,6 @@ namespace UnityEngine.InputSystem
         public bool enabled { get; private set; }
         public event Action<CallbackContext> started;
         public event Action<CallbackContext> performed;
-        public event Action<CallbackContext> canceled;
 
         public InputAction(string name = null, string binding = null)
         {
@@ -45,7 +44,6 @@ namespace UnityEngine.InputSystem
             if (!pressedThisFrame) return;
             pressedThisFrame = false;
             value = null;
-            canceled?.Invoke(new CallbackContext(this));
         }
 
         public struct CallbackContext
@@ -61,9 +59,7 @@ namespace UnityEngine.InputSystem
         public static void AddBinding(this InputAction action, string path) => action.Bind(path);
     }
 
-    public class InputDevice { }
-
-    public class Gamepad : InputDevice
+    public class Gamepad
     {
         /// <summary>Host hook: set to a Gamepad while a pad is connected; null for keyboard and mouse.</summary>
         public static Gamepad current { get; set; }

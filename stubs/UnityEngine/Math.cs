@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine value types and static helpers (Vector2, Vector3, Quaternion, Color,
-// Rect, Mathf, Random, Time, Debug, Application, Screen, Cursor). Not the real engine: a Quaternion
-// only carries the Euler angles it was made from.
+// Mathf, Random, Time, Debug, Application, Screen, Cursor). Not the real engine: a Quaternion only
+// carries the Euler angles it was made from.
 using System;
 using System.Collections.Generic;
 
@@ -13,10 +13,6 @@ namespace UnityEngine
 
         public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 one => new Vector2(1, 1);
-        public static Vector2 up => new Vector2(0, 1);
-        public static Vector2 down => new Vector2(0, -1);
-        public static Vector2 left => new Vector2(-1, 0);
-        public static Vector2 right => new Vector2(1, 0);
 
         public float magnitude => (float)Math.Sqrt(x * x + y * y);
         public float sqrMagnitude => x * x + y * y;
@@ -48,11 +44,9 @@ namespace UnityEngine
         public static Vector3 down => new Vector3(0, -1, 0);
         public static Vector3 left => new Vector3(-1, 0, 0);
         public static Vector3 right => new Vector3(1, 0, 0);
-        public static Vector3 forward => new Vector3(0, 0, 1);
 
         public float magnitude => (float)Math.Sqrt(sqrMagnitude);
         public float sqrMagnitude => x * x + y * y + z * z;
-        public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
@@ -61,7 +55,6 @@ namespace UnityEngine
             float distance = delta.magnitude;
             return distance <= maxDistanceDelta || distance == 0 ? target : current + delta / distance * maxDistanceDelta;
         }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -84,16 +77,6 @@ namespace UnityEngine
         public static Quaternion identity => default;
         public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
         public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
-
-        // Rotates about z, then x and y as mirror flips at 180 degrees: the turns a 2D scene makes.
-        public static Vector3 operator *(Quaternion q, Vector3 v)
-        {
-            double a = q.eulerAngles.z * Math.PI / 180;
-            var r = new Vector3((float)(v.x * Math.Cos(a) - v.y * Math.Sin(a)), (float)(v.x * Math.Sin(a) + v.y * Math.Cos(a)), v.z);
-            if (Math.Abs(Math.Cos(q.eulerAngles.y * Math.PI / 180) + 1) < 1e-3) r.x = -r.x;
-            if (Math.Abs(Math.Cos(q.eulerAngles.x * Math.PI / 180) + 1) < 1e-3) r.y = -r.y;
-            return r;
-        }
     }
 
     public struct Color
@@ -118,12 +101,6 @@ namespace UnityEngine
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 
-    public struct Rect
-    {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-    }
-
     public class RectOffset
     {
         public int left, right, top, bottom;
@@ -133,22 +110,15 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
         public static float Abs(float f) => Math.Abs(f);
         public static int Abs(int i) => Math.Abs(i);
         public static float Max(float a, float b) => Math.Max(a, b);
         public static int Max(int a, int b) => Math.Max(a, b);
-        public static float Min(float a, float b) => Math.Min(a, b);
-        public static int Min(int a, int b) => Math.Min(a, b);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static int FloorToInt(float f) => (int)Math.Floor(f);
-        public static int RoundToInt(float f) => (int)Math.Round(f);
-        public static float Round(float f) => (float)Math.Round(f);
-        public static float Sin(float f) => (float)Math.Sin(f);
-        public static float Cos(float f) => (float)Math.Cos(f);
     }
 
     public static class Random
@@ -173,13 +143,11 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
 
         internal static void Advance(float realDelta)
         {
-            unscaledDeltaTime = realDelta;
             deltaTime = realDelta * timeScale;
             time += deltaTime;
             frameCount++;
@@ -187,7 +155,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledDeltaTime = 0;
+            time = deltaTime = 0;
             timeScale = 1f;
             frameCount = 0;
         }
@@ -196,7 +164,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
     }
@@ -207,12 +174,7 @@ namespace UnityEngine
         public static readonly List<string> OpenedURLs = new List<string>();
 
         public static void OpenURL(string url) => OpenedURLs.Add(url);
-        public static void Quit() { }
-        public static string version => "1.0";
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
     }
-
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Switch, PS4, XboxOne }
 
     public static class Screen
     {

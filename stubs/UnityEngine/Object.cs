@@ -18,8 +18,6 @@ namespace UnityEngine
 
         public virtual string name { get => objectName; set => objectName = value; }
 
-        public int GetInstanceID() => id;
-
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
@@ -66,7 +64,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public bool activeSelf => active;
         public bool activeInHierarchy => !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public GameObject gameObject => this;
@@ -138,8 +135,6 @@ namespace UnityEngine
         }
 
         public static GameObject Find(string name) => Scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
         public static GameObject[] FindGameObjectsWithTag(string tag) => Scene.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
         internal static GameObject Clone(GameObject source, Transform parent, out Dictionary<Object, Object> map)
@@ -155,7 +150,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer, active = source.active };
+            var copy = new GameObject(source.name) { tag = source.tag, active = source.active };
             if (source.transform is RectTransform) copy.AddComponent<RectTransform>();
             copy.transform.CopyFrom(source.transform);
             copy.transform.SetParent(parent, false);
@@ -221,7 +216,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => owner.GetComponentInParent<T>();
-        public void SendMessage(string methodName) => Host.Send(this, methodName);
     }
 
     public class Behaviour : Component
@@ -247,16 +241,10 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Send(this, methodName));
-        public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(c => c == routine);
-        public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(c => c.routine == routine);
         public void StopAllCoroutines() => Host.StopCoroutines(c => c.owner == this);
 
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.Invoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Host.CancelInvoke(this, null);
-        public void CancelInvoke(string methodName) => Host.CancelInvoke(this, methodName);
-        public bool IsInvoking(string methodName) => Host.IsInvoking(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
     }
@@ -264,7 +252,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal int yieldFrame;
@@ -278,8 +265,6 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }

@@ -26,12 +26,8 @@ namespace UnityEngine
             set => localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles;
         }
         public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-        public Quaternion localRotation { get => Quaternion.Euler(localEulerAngles); set => localEulerAngles = value.eulerAngles; }
-        public Vector3 up => Quaternion.Euler(eulerAngles) * Vector3.up;
-        public Vector3 right => Quaternion.Euler(eulerAngles) * Vector3.right;
 
         public Transform parent { get => parentTransform; set => SetParent(value); }
-        public Transform root => parentTransform == null ? this : parentTransform.root;
         public int childCount => children.Count;
 
         public void SetParent(Transform newParent) => SetParent(newParent, true);
@@ -62,13 +58,9 @@ namespace UnityEngine
             parentTransform.children.Remove(this);
             parentTransform.children.Insert(System.Math.Min(index, parentTransform.children.Count), this);
         }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
         public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         public void Translate(Vector3 translation) => position += translation;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Rotate(Vector3 eulers) => localEulerAngles += eulers;
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
@@ -92,12 +84,5 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector2 sizeDelta { get; set; }
-        public Vector2 anchorMin { get; set; }
-        public Vector2 anchorMax { get; set; }
-        public Vector2 pivot { get; set; }
-        public Vector2 offsetMin { get; set; }
-        public Vector2 offsetMax { get; set; }
-        public Rect rect => new Rect(0, 0, sizeDelta.x, sizeDelta.y);
     }
 }
