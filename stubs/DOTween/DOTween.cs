@@ -44,7 +44,7 @@ namespace DG.Tweening
 
         public static int Kill(object targetOrId, bool complete = false)
         {
-            var killed = Active.Where(t => t == targetOrId || t.target == targetOrId).ToArray();
+            var killed = Active.Where(t => t == targetOrId || (object)t.target == targetOrId).ToArray();
             foreach (var t in killed) t.Kill(complete);
             return killed.Length;
         }
