@@ -14,10 +14,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public CloudShapesTests()
         {
-            var root = Make("MountRushmore");
-            root.SetActive(false);
-            Add<MountRushmoreActivator>(root);
-            var sky = Make("RushmoreController", root);
+            var sky = Minigame<MountRushmoreActivator>("MountRushmore", "RushmoreController");
             clouds = Add<RushmoreController>(sky);
             Make("Sky", sky);
             foreach (var shape in new[] { "Calavera", "Conejo", "Corazon", "Moai", "Rushmore" })
@@ -32,10 +29,7 @@ namespace AssemblyCSharp.Tests
             (clouds.Derecha_startingPosition, clouds.Izquierda_startingPosition) = (new Vector3(1, 0, 0), new Vector3(-1, 0, 0));
             (clouds.RightCloudA, clouds.RightCloudB, clouds.LeftCloudA, clouds.LeftCloudB) = (0.4f, 0.6f, -0.4f, -0.6f);
             clouds.cloudInit = new Color(1, 1, 1, 0);
-            sky.SetActive(false);
-            root.SetActive(true);
-            SetVar("mountRushmoreOn", "True");
-            Run(0.1f);
+            TurnOn(sky, "mountRushmoreOn");
             Play("@Rushmore rushmoreCommand:GenerateRushmore");
         }
 

@@ -15,10 +15,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public DartsTests()
         {
-            var root = Make("Darts");
-            root.SetActive(false);
-            Add<DartsActivator>(root);
-            var game = Make("bkDartsController", root);
+            var game = Minigame<DartsActivator>("Darts", "bkDartsController");
             darts = Add<bkDartsController>(game);
             darts.Diana = Make("Diana", game);
             darts.Diana.transform.position = new Vector3(0, 0.6f, 0);
@@ -52,11 +49,7 @@ namespace AssemblyCSharp.Tests
             Add<SpriteRenderer>(darts.FlashAnim);
             Add<FlashDartActivator>(darts.FlashAnim);
             (darts.speed, darts.adjustBulls, darts.waitingTellTime) = (1f, 0.02f, 1f);
-            game.SetActive(false);
-            root.SetActive(true);
-
-            SetVar("bk_dartsOn", "True");
-            Run(0.1f);
+            TurnOn(game, "bk_dartsOn");
             Play("@bkDarts DartCommand:Reset");
         }
 

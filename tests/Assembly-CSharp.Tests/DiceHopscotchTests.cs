@@ -17,10 +17,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public DiceHopscotchTests()
         {
-            var root = Make("DiceHopscotch");
-            root.SetActive(false);
-            Add<DiceHopscotchActivator>(root);
-            var board = Make("DiceHopscotchController", root);
+            var board = Minigame<DiceHopscotchActivator>("DiceHopscotch", "DiceHopscotchController");
             var controller = Add<DiceHopscotchController>(board);
             for (int n = 1; n <= 10; n++)
             {
@@ -46,10 +43,7 @@ namespace AssemblyCSharp.Tests
             face.dice = dice;
             face.sp_1 = die.sp_1;
             face.sp_6 = die.sp_6;
-            board.SetActive(false);
-            root.SetActive(true);
-            SetVar("diceHopscotchOn", "True");
-            Run(0.1f);
+            TurnOn(board, "diceHopscotchOn");
         }
 
         static void Command(string command) => Play($"@DiceHopscotch HSCommand:{command}");

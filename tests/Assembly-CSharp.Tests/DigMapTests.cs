@@ -12,10 +12,7 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TwoCoordinatesPlaceTheirPointsAndTheXBetweenThem()
         {
-            var root = Make("MapaCavar");
-            root.SetActive(false);
-            Add<MapaCavarOn>(root);
-            var map = Make("MapaCavarAssets", root);
+            var map = Minigame<MapaCavarOn>("MapaCavar", "MapaCavarAssets");
             var controller = Add<MapaCavarController>(map);
             foreach (var (suffix, punto) in new[] { ("", 1), ("_", 2) })
             {
@@ -40,10 +37,7 @@ namespace AssemblyCSharp.Tests
             var (p1, p2, d1, d2) = (Mark("punto1"), Mark("punto2"), Mark("diagonal1"), Mark("diagonal2"));
             (controller.punto1, controller.punto2, controller.diagonal1, controller.diagonal2) = (p1.gameObject, p2.gameObject, d1.gameObject, d2.gameObject);
             (controller.cruz, controller.punto, controller.diag1, controller.diag2) = (new Sprite("cruz"), new Sprite("punto"), new Sprite("diag1"), new Sprite("diag2"));
-            map.SetActive(false);
-            root.SetActive(true);
-
-            SetVar("mapaCavarOn", "True");
+            TurnOn(map, "mapaCavarOn");
             SetVar("currentV", "c");
             SetVar("currentH", "2");
             SetVar("currentV2", "h");

@@ -18,10 +18,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         void Build(float vel, bool formationCanCrash = true)
         {
-            var root = Make("Exorcismo");
-            root.SetActive(false);
-            Add<ExorcismoOn>(root);
-            var assets = Make("ExorcismoAssets", root);
+            var assets = Minigame<ExorcismoOn>("Exorcismo", "ExorcismoAssets");
             exorcism = Add<ExorcismoController>(assets);
             var grid = Make("Grid", assets);
             for (int h = 1; h <= 7; h++)
@@ -67,10 +64,7 @@ namespace AssemblyCSharp.Tests
             exorcism.Tornado = Make("Tornado", assets);
             Add<Animator>(exorcism.Tornado);
             exorcism.vel = vel;
-            assets.SetActive(false);
-            root.SetActive(true);
-            SetVar("exorcismoOn", "True");
-            Run(0.1f);
+            TurnOn(assets, "exorcismoOn");
         }
 
         static void Command(string command) => Play($"@exorcismoCommand exorcismo:{command}");

@@ -11,10 +11,7 @@ namespace AssemblyCSharp.Tests
         /// <summary>EstampitasOn over "EstampitasAssets" with the five holy cards.</summary>
         public HolyCardsTests()
         {
-            var root = Make("Estampitas");
-            root.SetActive(false);
-            Add<EstampitasOn>(root);
-            var assets = Make("EstampitasAssets", root);
+            var assets = Minigame<EstampitasOn>("Estampitas", "EstampitasAssets");
             var controller = Add<EstampitasController>(assets);
             cards = Enumerable.Range(1, 5).Select(n =>
             {
@@ -24,9 +21,7 @@ namespace AssemblyCSharp.Tests
                 typeof(EstampitasController).GetField($"estampita_{n}_off").SetValue(controller, new Sprite($"{n}_off"));
                 return Add<SpriteRenderer>(card);
             }).ToArray();
-            assets.SetActive(false);
-            root.SetActive(true);
-            SetVar("estampitasOn", "True");
+            TurnOn(assets, "estampitasOn");
         }
 
         int Lit => System.Array.FindIndex(cards, c => c.sprite != null && c.sprite.name.EndsWith("_on")) + 1;

@@ -14,10 +14,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public KungFuTests()
         {
-            var root = Make("KungFu");
-            root.SetActive(false);
-            Add<KungFuOn>(root);
-            var assets = Make("KungFuAssets", root);
+            var assets = Minigame<KungFuOn>("KungFu", "KungFuAssets");
             kungFu = Add<KungFuController>(assets);
             kungFu.Boulder = Make("Boulder", assets);
             Add<SpriteRenderer>(kungFu.Boulder);
@@ -43,10 +40,7 @@ namespace AssemblyCSharp.Tests
             }
             right = Enemy(kungFu.RightEnemiesToList, 1f);
             left = Enemy(kungFu.LeftEnemiesToList, -1f);
-            assets.SetActive(false);
-            root.SetActive(true);
-            SetVar("kungfuOn", "True");
-            Run(0.1f);
+            TurnOn(assets, "kungfuOn");
         }
 
         static void Command(string move) => Play($"@kungfuCommand kungfu:{move}");

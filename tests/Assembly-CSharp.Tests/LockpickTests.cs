@@ -9,10 +9,7 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void ThePicksMoveTheHandsAndOpeningBlinksTheLock()
         {
-            var root = Make("Lockpick");
-            root.SetActive(false);
-            Add<LockpickOn>(root);
-            var game = Make("LockpickAssets", root);
+            var game = Minigame<LockpickOn>("Lockpick", "LockpickAssets");
             var lockpick = Add<LockpickController>(game);
             lockpick.ManoIzquierda = Make("ManoIzquierda", game);
             lockpick.ManoDerecha = Make("ManoDerecha", game);
@@ -23,10 +20,7 @@ namespace AssemblyCSharp.Tests
             lockpick.izquierda3 = new Vector3(-1, 3, 0);
             lockpick.derecha1 = new Vector3(1, 1, 0);
             lockpick.derecha2 = new Vector3(1, 2, 0);
-            game.SetActive(false);
-            root.SetActive(true);
-
-            SetVar("lockpickOn", "True");
+            TurnOn(game, "lockpickOn");
             SetVar("bk_izqOpen", "3");
             SetVar("bk_derOpen", "2");
             SetVar("bk_ganzuaIzq", "1");

@@ -12,10 +12,7 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TheFirstKnightIsSelectedAndShowsItsMoves()
         {
-            var root = Make("MagneticKnights");
-            root.SetActive(false);
-            Add<MagneticKnightsActivator>(root);
-            var board = Make("MagneticKnightsController", root);
+            var board = Minigame<MagneticKnightsActivator>("MagneticKnights", "MagneticKnightsController");
             var controller = Add<MagneticKnightsController>(board);
             var slots = new GameObject[16];
             for (int n = 1; n <= 16; n++)
@@ -36,11 +33,7 @@ namespace AssemblyCSharp.Tests
             controller.padding = 0.2f;
             controller.slotSelected = Color.red;
             controller.slotNormal = Color.white;
-            board.SetActive(false);
-            root.SetActive(true);
-
-            SetVar("magneticKnightsOn", "True");
-            Run(0.1f);
+            TurnOn(board, "magneticKnightsOn");
             Assert.Equal(slots[0].transform.position, controller.Knight_1.transform.position);
             Assert.Equal(slots[3].transform.position, controller.Knight_2.transform.position);
             Assert.Equal(slots[15].transform.position + new Vector3(0.2f, -0.2f, 0), controller.Pebble_1.transform.position);

@@ -29,17 +29,12 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TheHelicopterJumpStopsTheTerrainAndTellsIfItIsWater()
         {
-            var root = Make("Helicopter");
-            root.SetActive(false);
-            Add<HelicopterOn>(root);
-            var terrain = Make("Terreno_bk", root);
+            var terrain = Minigame<HelicopterOn>("Helicopter", "Terreno_bk");
             var cycle = Add<helicopter_terrain>(terrain);
             cycle.spr = Add<SpriteRenderer>(terrain);
             (cycle.agua, cycle.tierra, cycle.bosque, cycle.niebla) = (new Sprite("agua"), new Sprite("tierra"), new Sprite("bosque"), new Sprite("niebla"));
-            Make("Helicopter_bk", root);
-            terrain.SetActive(false);
-            root.SetActive(true);
-            SetVar("helicopterOn", "True");
+            Make("Helicopter_bk", terrain.transform.parent.gameObject);
+            TurnOn(terrain, "helicopterOn");
             Run(3f);
             var shown = terrain.GetComponent<SpriteRenderer>().sprite;
             Assert.NotNull(shown);

@@ -42,6 +42,28 @@ namespace AssemblyCSharp.Tests
         protected static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
 
         /// <summary>
+        /// A minigame as the scenes hold it: its activator over the game object, which the activator
+        /// shows from a story variable. Both start inactive, so fields are set before Awake.
+        /// </summary>
+        protected static GameObject Minigame<TActivator>(string activator, string game) where TActivator : Component
+        {
+            var root = Make(activator);
+            root.SetActive(false);
+            Add<TActivator>(root);
+            var child = Make(game, root);
+            child.SetActive(false);
+            return child;
+        }
+
+        /// <summary>Loads the minigame's scene and turns it on through its story variable.</summary>
+        protected static void TurnOn(GameObject game, string variable)
+        {
+            game.transform.parent.gameObject.SetActive(true);
+            SetVar(variable, "True");
+            Run(0.1f);
+        }
+
+        /// <summary>
         /// "ShoulderIconController" with the input prompts and the control panel's Auto (the
         /// Naninovel Auto button), Skip, Log and Menu buttons, and eight icons per story.
         /// </summary>

@@ -20,10 +20,7 @@ namespace AssemblyCSharp.Tests
         void Deal(params int[] ranks)
         {
             var order = SeededDealOrder(ranks.Length);
-            var root = Make("SolitaireVC");
-            root.SetActive(false);
-            Add<SolitaireViaCrucisActivator>(root);
-            var assets = Make("SolitaireVCAssets", root);
+            var assets = Minigame<SolitaireViaCrucisActivator>("SolitaireVC", "SolitaireVCAssets");
             var cards = new CardController[ranks.Length];
             for (int n = 0; n < ranks.Length; n++) cards[n] = MakeCard(assets, ranks[System.Array.IndexOf(order, n)], false);
             dealt = order.Select(n => cards[n]).ToArray();
@@ -55,12 +52,8 @@ namespace AssemblyCSharp.Tests
             controller.CrucesScore = Label("CrucesScore");
             salvation = controller.SalvationScore.GetComponent<TextMeshProUGUI>();
             condena = controller.CondenaScore.GetComponent<TextMeshProUGUI>();
-            assets.SetActive(false);
-            root.SetActive(true);
-
             SetVar("buscarMilagroVC", "False");
-            SetVar("solitaireVCOn", "True");
-            Run(0.1f);
+            TurnOn(assets, "solitaireVCOn");
             Play("@dealVC");
             Run(3f);
         }

@@ -13,10 +13,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public StealthTests()
         {
-            var root = Make("Stealth");
-            root.SetActive(false);
-            Add<StealthOn>(root);
-            var assets = Make("StealthAssets", root);
+            var assets = Minigame<StealthOn>("Stealth", "StealthAssets");
             stealth = Add<StealthController>(assets);
             GameObject Portrait(string name)
             {
@@ -39,10 +36,7 @@ namespace AssemblyCSharp.Tests
             foreach (var field in new[] { "gordoCentro", "gordoIzquierda", "gordoDerecha", "rudoCentro", "rudoIzquierda", "rudoDerecha", "moniqueEnojada", "moniqueNormal" })
                 typeof(StealthController).GetField(field).SetValue(stealth, new Sprite(field));
             (stealth.r1, stealth.r2) = (5f, 5f);
-            assets.SetActive(false);
-            root.SetActive(true);
-            SetVar("stealthOn", "True");
-            Run(0.1f);
+            TurnOn(assets, "stealthOn");
         }
 
         static void Command(string command) => Play($"@stealthCommand stealth:{command}");

@@ -115,15 +115,9 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TheDrawersHideThreeDifferentCluesAndTheIndicatorFollowsTheDrawer()
         {
-            var root = Make("Secreter");
-            root.SetActive(false);
-            Add<bk_secreterOn>(root);
-            var drawers = Add<SecreterIndicatorController>(Make("SecreterAssets", root));
+            var drawers = Add<SecreterIndicatorController>(Minigame<bk_secreterOn>("Secreter", "SecreterAssets"));
             drawers.vector3List.AddRange(Enumerable.Range(1, 15).Select(n => new Vector3(n, 0, 0)));
-            drawers.gameObject.SetActive(false);
-            root.SetActive(true);
-            SetVar("bk_secreterOn", "True");
-            Run(0.1f);
+            TurnOn(drawers.gameObject, "bk_secreterOn");
             Play("@secreterCommand secreter:getRandom");
             var clues = new[] { "bk_foto", "bk_declaracion", "bk_titulo" }.Select(v => int.Parse(Var(v))).ToArray();
             Assert.Equal(3, clues.Distinct().Count());

@@ -17,10 +17,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public TouretteTests()
         {
-            var root = Make("Tourette");
-            root.SetActive(false);
-            Add<TouretteActivator>(root);
-            var game = Make("TouretteMinigame", root);
+            var game = Minigame<TouretteActivator>("Tourette", "TouretteMinigame");
             tourette = Add<TouretteMinigameController>(game);
             arrows = new[] { "Arriba", "Derecha", "Izquierda", "Abajo" }.Select(name =>
             {
@@ -41,10 +38,7 @@ namespace AssemblyCSharp.Tests
                 typeof(BarTouretteController).GetField($"Brick{n}").SetValue(bar, brick);
                 return Add<SpriteRenderer>(brick);
             }).ToArray();
-            game.SetActive(false);
-            root.SetActive(true);
-            SetVar("touretteOn", "True");
-            Run(0.1f);
+            TurnOn(game, "touretteOn");
         }
 
         static void Command(string command) => Play($"@Tourette Tourette:{command}");

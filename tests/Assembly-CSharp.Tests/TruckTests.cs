@@ -14,10 +14,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         public TruckTests()
         {
-            var root = Make("Camion");
-            root.SetActive(false);
-            Add<CamionOn>(root);
-            var game = Make("CamionController", root);
+            var game = Minigame<CamionOn>("Camion", "CamionController");
             camion = Add<CamionController>(game);
             for (int n = 1; n <= 9; n++)
             {
@@ -35,10 +32,7 @@ namespace AssemblyCSharp.Tests
             camion.carSpeed = 0.5f;
             (camion.waitTime_a_Warning_1, camion.waitTime_b_Warning_1, camion.waitTime_a_Warning_2, camion.waitTime_b_Warning_2) = (100, 100, 100, 100);
             (camion.waitTime_a_Warning_3, camion.waitTime_b_Warning_3) = (100, 100);
-            game.SetActive(false);
-            root.SetActive(true);
-            SetVar("camionOn", "True");
-            Run(0.1f);
+            TurnOn(game, "camionOn");
             Play("@camionCommand camion:startHijack");
         }
 

@@ -14,10 +14,7 @@ namespace AssemblyCSharp.Tests
         /// </summary>
         void BuildGallery()
         {
-            var root = Make("WinansGun");
-            root.SetActive(false);
-            Add<WinansGunActivator>(root);
-            var gallery = Make("Gallery", root);
+            var gallery = Minigame<WinansGunActivator>("WinansGun", "Gallery");
             targets = new WinansGunController[12];
             for (int n = 1; n <= 12; n++)
             {
@@ -31,10 +28,7 @@ namespace AssemblyCSharp.Tests
             GameObject Cannon(string name) { var go = Make(name, gallery); Add<SpriteRenderer>(go); Add<Animator>(go); return go; }
             (rays.izquierdo, rays.centro, rays.derecho) = (Cannon("Izq"), Cannon("Centro"), Cannon("Der"));
             (rays.spr_izq, rays.spr_centro, rays.spr_der) = (new Sprite("izq"), new Sprite("centro"), new Sprite("der"));
-            gallery.SetActive(false);
-            root.SetActive(true);
-            SetVar("winansGunPuzzleOn", "True");
-            Run(0.1f);
+            TurnOn(gallery, "winansGunPuzzleOn");
         }
 
         SpriteRenderer Sprite(int n) => targets[n - 1].GetComponent<SpriteRenderer>();
