@@ -130,6 +130,8 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TheAIPicksUpItsStoneAndWinsTheRace()
         {
+            Play("@VSDiceHopscotch VSHSCommand:StartRace");
+            Assert.Equal(0, die.currentSlot);
             var rivals = Make("HSContrincantes");
             Add<HSContrincantesController>(rivals);
             var faces = new[] { "Sue", "Gary", "Rob", "Scott", "Terry" }.Select(name =>
@@ -155,6 +157,7 @@ namespace AssemblyCSharp.Tests
             SetVar("currentHSContrincante", "1");
             Play("@VSDiceHopscotch VSHSCommand:StartRace");
             Assert.Equal(10, die.currentSlot);
+            Play("@VSDiceHopscotch VSHSCommand:Jump");
             Assert.Single(Enumerable.Range(2, 8), StoneOn);
 
             bool pickedUp = false;

@@ -134,6 +134,18 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void AStopWhileTheHookIsStoppedIsIgnored()
+        {
+            Start();
+            fishing.FishingHandle.transform.position = bands[4].transform.position;
+            Play("@FishingCommand fishingCommand:StopBar");
+            Play("@FishingCommand fishingCommand:StopBar");
+            Run(0.5f);
+            Assert.Equal(1, fishing.Targets.transform.childCount);
+            Assert.Equal(fishing.maxBar / 2, fishing.requiredFishingCount);
+        }
+
+        [Fact]
         public void MissingTheRequiredTargetLosesTheCatch()
         {
             Start();
