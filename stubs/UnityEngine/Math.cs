@@ -127,8 +127,9 @@ namespace UnityEngine
 
         public static void InitState(int seed) => source = new System.Random(seed);
         public static int Range(int minInclusive, int maxExclusive) => maxExclusive <= minInclusive ? minInclusive : source.Next(minInclusive, maxExclusive);
-        public static float Range(float minInclusive, float maxInclusive) => minInclusive + (float)source.NextDouble() * (maxInclusive - minInclusive);
-        public static float value => (float)source.NextDouble();
+        public static float Range(float minInclusive, float maxInclusive) => minInclusive + value * (maxInclusive - minInclusive);
+        // Both ends included, as Unity's are.
+        public static float value => (float)(source.Next(0, int.MaxValue) / (double)(int.MaxValue - 1));
         public static Vector2 insideUnitCircle
         {
             get
