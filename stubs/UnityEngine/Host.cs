@@ -157,35 +157,22 @@ namespace UnityEngine
                 Debug.LogError($"Coroutine couldn't be started because the game object '{owner.name}' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner };
-            c.stack.Push(routine);
+            var c = new Coroutine { owner = owner, routine = routine };
             coroutines.Add(c);
             Step(c);
             return c;
         }
 
+        // Runs the routine to its next yield: WaitForSeconds waits simulated time, anything else a frame.
         static void Step(Coroutine c)
         {
-            while (true)
-            {
-                var top = c.stack.Peek();
-                bool moved;
-                try { moved = top.MoveNext(); }
-                catch (Exception e) { Log(e); Finish(c); return; }
-                if (!moved)
-                {
-                    c.stack.Pop();
-                    if (c.stack.Count == 0) { Finish(c); return; }
-                    continue;
-                }
-                if (top.Current is IEnumerator nested) { c.stack.Push(nested); continue; }
-                c.waitingFor = top.Current is WaitForSeconds w ? new ResumeAt { time = Time.time + w.seconds } : top.Current;
-                c.yieldFrame = Time.frameCount;
-                return;
-            }
+            bool moved;
+            try { moved = c.routine.MoveNext(); }
+            catch (Exception e) { Log(e); Finish(c); return; }
+            if (!moved) { Finish(c); return; }
+            c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
+            c.yieldFrame = Time.frameCount;
         }
-
-        class ResumeAt { public float time; }
 
         static void Finish(Coroutine c)
         {
@@ -204,13 +191,7 @@ namespace UnityEngine
             {
                 if (c.done || c.yieldFrame >= Time.frameCount) continue;
                 if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { Finish(c); continue; }
-                bool ready = c.waitingFor switch
-                {
-                    ResumeAt resume => Time.time >= resume.time - 1e-5f,
-                    Coroutine other => other.done,
-                    _ => true,
-                };
-                if (ready) Step(c);
+                if (Time.time >= c.resumeAt - 1e-5f) Step(c);
             }
         }
 
@@ -229,7 +210,7 @@ namespace UnityEngine
             foreach (var i in invokes.ToArray())
             {
                 if (i.owner.destroyed) { invokes.Remove(i); continue; }
-                if (Time.time < i.at - 1e-5f || !invokes.Contains(i)) continue;
+                if (Time.time < i.at - 1e-5f) continue;
                 if (i.repeat > 0) i.at += i.repeat;
                 else invokes.Remove(i);
                 if (i.action != null) i.action();

@@ -244,8 +244,8 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal object waitingFor;
+        internal IEnumerator routine;
+        internal float resumeAt;
         internal int yieldFrame;
         internal bool done;
     }
