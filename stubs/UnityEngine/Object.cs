@@ -91,14 +91,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
-            if (type == typeof(RectTransform))
-            {
-                if (transform is RectTransform) return transform;
-                var rect = new RectTransform { gameObject = this };
-                rect.CopyFrom(transform);
-                components[0] = transform = rect;
-                return rect;
-            }
             var component = (Component)Activator.CreateInstance(type, true);
             component.gameObject = this;
             components.Add(component);
@@ -144,8 +136,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(source.name) { tag = source.tag, active = source.active };
-            if (source.transform is RectTransform) copy.AddComponent<RectTransform>();
+            var copy = new GameObject(source.name, source.transform.GetType()) { tag = source.tag, active = source.active };
             copy.transform.CopyFrom(source.transform);
             copy.transform.SetParent(parent, false);
             map[source] = copy;

@@ -69,15 +69,6 @@ namespace UnityEngine
             localPosition = other.localPosition;
             localScale = other.localScale;
             localEulerAngles = other.localEulerAngles;
-            if (other.parentTransform != null && parentTransform == null && other.gameObject == gameObject)
-            {
-                // Replacing a GameObject's Transform by a RectTransform keeps its place in the hierarchy.
-                int index = other.GetSiblingIndex();
-                parentTransform = other.parentTransform;
-                parentTransform.children[index] = this;
-            }
-            if (other.gameObject == gameObject)
-                foreach (var child in other.children) { children.Add(child); child.parentTransform = this; }
         }
     }
 
