@@ -104,7 +104,7 @@ namespace Naninovel
             command.ExecuteAsync().GetAwaiter().GetResult();
         }
 
-        static string Unquote(string value) => value.Length > 1 && value[0] == '"' && value[value.Length - 1] == '"' ? value.Substring(1, value.Length - 2) : value;
+        internal static string Unquote(string value) => value.Length > 1 && value[0] == '"' && value[value.Length - 1] == '"' ? value.Substring(1, value.Length - 2) : value;
 
         static void SetParameter(Command command, string name, string value)
         {
@@ -176,9 +176,7 @@ namespace Naninovel.Commands
             foreach (var assignment in ((string)Expression ?? "").Split(';').Where(a => a.Contains('=')))
             {
                 int equals = assignment.IndexOf('=');
-                var value = assignment.Substring(equals + 1).Trim();
-                if (value.Length > 1 && value[0] == '"' && value[value.Length - 1] == '"') value = value.Substring(1, value.Length - 2);
-                variables.SetVariableValue(assignment.Substring(0, equals).Trim(), value);
+                variables.SetVariableValue(assignment.Substring(0, equals).Trim(), ScriptPlayer.Unquote(assignment.Substring(equals + 1).Trim()));
             }
             return UniTask.CompletedTask;
         }
