@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum Ease { Unset, Linear, InQuad, OutQuad, InOutQuad }
+    public enum Ease { Linear, OutQuad }
 
     public class Tween
     {
@@ -17,9 +17,8 @@ namespace DG.Tweening
         internal Ease ease = Ease.OutQuad;
         internal bool paused, killed;
 
-        public void Kill(bool complete = false)
+        public void Kill()
         {
-            if (complete && !killed) target.position = to;
             killed = true;
             DOTween.Active.Remove(this);
         }
@@ -30,7 +29,7 @@ namespace DG.Tweening
             if (!target) { Kill(); return; }
             elapsed += deltaTime;
             float t = duration <= 0 ? 1f : Mathf.Clamp01(elapsed / duration);
-            float eased = ease == Ease.Linear ? t : ease == Ease.InQuad ? t * t : ease == Ease.InOutQuad ? (t < 0.5f ? 2 * t * t : 1 - 2 * (1 - t) * (1 - t)) : 1 - (1 - t) * (1 - t);
+            float eased = ease == Ease.Linear ? t : 1 - (1 - t) * (1 - t);
             target.position = from + (to - from) * eased;
             if (t >= 1f) Kill();
         }
@@ -42,18 +41,14 @@ namespace DG.Tweening
     {
         internal static readonly List<Tween> Active = new List<Tween>();
 
-        public static int Kill(object targetOrId, bool complete = false)
+        public static void Kill(object targetOrId)
         {
-            var killed = Active.Where(t => t == targetOrId || (object)t.target == targetOrId).ToArray();
-            foreach (var t in killed) t.Kill(complete);
-            return killed.Length;
+            foreach (var t in Active.Where(t => t == targetOrId || (object)t.target == targetOrId).ToArray()) t.Kill();
         }
 
-        public static int KillAll(bool complete = false)
+        public static void KillAll()
         {
-            var all = Active.ToArray();
-            foreach (var t in all) t.Kill(complete);
-            return all.Length;
+            foreach (var t in Active.ToArray()) t.Kill();
         }
 
         internal static void Step(float deltaTime)
@@ -73,11 +68,9 @@ namespace DG.Tweening
             return tween;
         }
 
-        public static int DOPause(this Component target)
+        public static void DOPause(this Component target)
         {
-            var paused = DOTween.Active.Where(t => t.target == (object)target).ToArray();
-            foreach (var t in paused) t.paused = true;
-            return paused.Length;
+            foreach (var t in DOTween.Active.Where(t => t.target == (object)target)) t.paused = true;
         }
     }
 
