@@ -39,6 +39,8 @@ namespace AssemblyCSharp.Tests
         }
 
         CardController[] Cards => table.GetComponentsInChildren<CardController>();
+        // The stock card turnOverCard flips next: the stock is ordered by sorting order.
+        CardController NextStockCard => Cards.Where(c => c.slot == 0 && !c.discarded).OrderBy(c => c.GetComponent<SpriteRenderer>().sortingOrder).First();
         CardController[] Open => Cards.Where(c => !c.cardCover && !c.discarded).OrderBy(c => c.transform.position.x).ToArray();
 
         static bool OneRankApart(int a, int b) => a - b == 1 || b - a == 1 || a + b == 14 && (a == 1 || b == 1);
@@ -80,7 +82,7 @@ namespace AssemblyCSharp.Tests
             Play("@discardCard");
             Assert.Equal("false", Var("canDiscard"));
 
-            var next = Cards.Where(c => c.slot == 0 && !c.discarded).OrderBy(c => c.GetComponent<SpriteRenderer>().sortingOrder).First();
+            var next = NextStockCard;
             SetVar("colorBetRed", next.red ? "False" : "True");
             Play("@turnOverCard");
             Assert.Equal("true", Var("solitaireLost"));
@@ -122,7 +124,7 @@ namespace AssemblyCSharp.Tests
         public void TurningOverTheBetColourIsNotALoss(string bet, bool red)
         {
             Deal();
-            var next = Cards.Where(c => c.slot == 0 && !c.discarded).OrderBy(c => c.GetComponent<SpriteRenderer>().sortingOrder).First();
+            var next = NextStockCard;
             next.red = red;
             if (bet != null) SetVar("colorBetRed", bet);
             Play("@turnOverCard");
