@@ -893,8 +893,8 @@ public class SolitaireVCController : MonoBehaviour
             {
                 foreach (var card in Support)
                 {
-                    // Cards return to the slot position they were dealt to; their slot flags in
-                    // CruzSlot stay as EmptySlot left them.
+                    // Cards return to the slot position they were dealt to, and their slot in
+                    // CruzSlot is occupied again.
                     switch (card.GetComponent<CardController>().slot)
                     {
 
@@ -928,6 +928,7 @@ public class SolitaireVCController : MonoBehaviour
                             card.GetComponent<CardController>().discarded = false;
                             break;
                     }
+                    CruzSlot[card.GetComponent<CardController>().slot - 1].GetComponent<VCSlotController>().occupied = true;
                 }
                 // Undo restores the peaks as they were at the last hand end or refill, not just
                 // the cards taken back.
@@ -975,6 +976,7 @@ public class SolitaireVCController : MonoBehaviour
                             card.GetComponent<CardController>().discarded = false;
                             break;
                     }
+                    CruzSlot[card.GetComponent<CardController>().slot - 1].GetComponent<VCSlotController>().occupied = true;
                 }
 
                 Peaks = new List<GameObject>(OriginalPeaks);

@@ -10,6 +10,7 @@ namespace AssemblyCSharp.Tests
         TextMeshProUGUI salvation, condena;
         Transform scorePile;
         CardController[] dealt;
+        SolitaireVCController controller;
 
         /// <summary>
         /// SolitaireViaCrucisActivator over "SolitaireVCAssets": the cards, "s_Slots" with the five
@@ -27,7 +28,7 @@ namespace AssemblyCSharp.Tests
             var slots = Make("s_Slots", assets);
             var extra = Make("extra_Slots", assets);
             var ui = Make("UIVC", assets);
-            var controller = Add<SolitaireVCController>(assets);
+            controller = Add<SolitaireVCController>(assets);
             for (int i = 0; i < 5; i++)
             {
                 var slot = Make($"slot_{i + 1}", slots);
@@ -112,6 +113,35 @@ namespace AssemblyCSharp.Tests
             Assert.Equal(cross, dealt[0].transform.position);
             Assert.False(dealt[0].discarded);
             Assert.Equal("false", Var("VCcanUndo"));
+        }
+
+        [Fact]
+        public void ARefillAfterAnUndoFillsOnlyThePlaceTheHandEmptied()
+        {
+            Deal(1, 1, 1, 5, 1, 3, 7, 4, 2, 2, 2);
+            Play("@initialSelectVC");
+            Play("@selectRightVC");
+            Play("@selectFromCrossVC");
+            Play("@initialSelectVC");
+            Play("@selectFromCrossVC");
+            Play("@undoAllVC");
+            Run(0.6f);
+
+            Play("@initialSelectVC");
+            for (int i = 0; i < 3; i++) Play("@selectRightVC");
+            Play("@selectFromCrossVC");
+            Play("@turnOverVC");
+            Assert.Equal("1", Var("VC_handResult"));
+            Run(1.6f);
+            SetVar("crucesVC", "1");
+            Play("@checkIfCrossReplenish");
+            Assert.Equal("true", Var("crossCanBeReplenishVC"));
+            Play("@replenishCruz");
+            Run(0.6f);
+
+            foreach (var place in controller.CruzSlot)
+                Assert.Single(dealt, card => card.transform.position == place.transform.position);
+            Assert.Equal(dealt[8].transform.position, controller.CruzSlot[3].transform.position);
         }
     }
 }
