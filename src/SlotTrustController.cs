@@ -85,10 +85,10 @@ public class SlotTrustController : MonoBehaviour
             // every "*_t" variable must hold an integer before this runs.
             SetInitialValues();
         }
-        // This runs before the character lookup, so on a frame where the questioned character
-        // changes, the trust is still read for the previous character.
-        SetCorrectSlots();
+        // The character lookup runs first, so on a frame where the questioned character changes,
+        // the trust is read and compared for the new character.
         SetCurrentCharacter();
+        SetCorrectSlots();
         AdjustTrustIfSkipping();
         // This is written every frame, so the story scripts always see the character last found on
         // the suspicion controller.

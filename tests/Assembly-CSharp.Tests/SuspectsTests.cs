@@ -113,6 +113,24 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void AChangeOfSpeakerWhileTheFlagIsUpBlinksNothing()
+        {
+            Build("TONI");
+            SetVar("toni_t", "2");
+            SetVar("monique_t", "6");
+            SetVar("runTrustAnim", "False");
+            Run(0.1f);
+            SetVar("runTrustAnim", "True");
+            Run(0.1f);
+            speaker.text = "MONIQUE";
+            Run(0.5f);
+            Assert.Equal(6, meter.GetComponent<SlotTrustController>().oldTrust_monique);
+            Assert.False(meter.GetComponent<SlotTrustController>().animControl);
+            Assert.Equal("True", Var("runTrustAnim"));
+            Assert.Equal(6, Lit);
+        }
+
+        [Fact]
         public void TheDrawersHideThreeDifferentCluesAndTheIndicatorFollowsTheDrawer()
         {
             var drawers = Add<SecreterIndicatorController>(Minigame<bk_secreterOn>("Secreter", "SecreterAssets"));
