@@ -564,8 +564,6 @@ public class helicopter_terrain : MonoBehaviour
     private void Start()
     {
         spr = GetComponent<SpriteRenderer>();
-        r = UnityEngine.Random.Range(0, 5);
-        last_r = r;
     }
 
     private void Update()

@@ -29,12 +29,7 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TheHelicopterJumpStopsTheTerrainAndTellsIfItIsWater()
         {
-            var terrain = Minigame<HelicopterOn>("Helicopter", "Terreno_bk");
-            var cycle = Add<helicopter_terrain>(terrain);
-            cycle.spr = Add<SpriteRenderer>(terrain);
-            (cycle.agua, cycle.tierra, cycle.bosque, cycle.niebla) = (new Sprite("agua"), new Sprite("tierra"), new Sprite("bosque"), new Sprite("niebla"));
-            Make("Helicopter_bk", terrain.transform.parent.gameObject);
-            TurnOn(terrain, "helicopterOn");
+            var terrain = Helicopter();
             Run(3f);
             var shown = terrain.GetComponent<SpriteRenderer>().sprite;
             Assert.NotNull(shown);
@@ -43,6 +38,27 @@ namespace AssemblyCSharp.Tests
             Run(3f);
             Assert.Same(shown, terrain.GetComponent<SpriteRenderer>().sprite);
             Assert.Empty(Host.Errors);
+        }
+
+        /// <summary>HelicopterOn over "Terreno_bk", the terrain cycle with its four sprites, turned on.</summary>
+        static GameObject Helicopter()
+        {
+            var terrain = Minigame<HelicopterOn>("Helicopter", "Terreno_bk");
+            var cycle = Add<helicopter_terrain>(terrain);
+            cycle.spr = Add<SpriteRenderer>(terrain);
+            (cycle.agua, cycle.tierra, cycle.bosque, cycle.niebla) = (new Sprite("agua"), new Sprite("tierra"), new Sprite("bosque"), new Sprite("niebla"));
+            Make("Helicopter_bk", terrain.transform.parent.gameObject);
+            TurnOn(terrain, "helicopterOn");
+            return terrain;
+        }
+
+        [Fact]
+        public void AJumpOnTheFirstTerrainTellsIfThatTerrainIsWater()
+        {
+            UnityEngine.Random.InitState(2);
+            var shown = Helicopter().GetComponent<SpriteRenderer>().sprite;
+            Play("@saltarHeli");
+            Assert.Equal(shown.name == "agua" ? "true" : "false", Var("aguaOn"));
         }
 
         [Theory]
