@@ -107,6 +107,25 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void TheAutoButtonKeepsShowingAutoPlayThroughTheStorysRestyles()
+        {
+            SetVar("G_tellaRio", "vl");
+            var icons = MakeShoulderIcons();
+            Add<CurrentTellaRioController>(Make("CurrentTellaRio"));
+            var credits = Make("Credits");
+            foreach (var story in new[] { "mm66", "vl", "bk" }) Make(story, credits);
+            Run(0.1f);
+            var auto = icons.Auto.GetComponent<Button>();
+            auto.onClick.Invoke();
+            Run(0.1f);
+            Assert.Equal("vl_9", icons.Auto.GetComponent<Image>().sprite.name);
+            auto.onClick.Invoke();
+            Run(0.1f);
+            Assert.Equal("vl_8", icons.Auto.GetComponent<Image>().sprite.name);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
         public void TheInputIndicatorsHideAndShowWithTheStory()
         {
             var indicators = new[] { Make("CTC", null, typeof(Image)), Make("CTC2", null, typeof(Image)) };

@@ -29,6 +29,14 @@ namespace Naninovel.UI
             ShowAutoPlayState();
         }
 
+        /// <summary>
+        /// Runs after the frame's restyles, which set the Image to the story's normal icon.
+        /// </summary>
+        private void LateUpdate()
+        {
+            ShowAutoPlayState();
+        }
+
         protected override void OnButtonClick()
         {
             scriptPlayer.SetAutoPlayEnabled(!scriptPlayer.AutoPlayActive);
