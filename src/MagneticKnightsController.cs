@@ -89,12 +89,21 @@ public class MagneticKnightsController : MonoBehaviour
 
         Selector.GetComponent<SpriteRenderer>().enabled = false;
 
-        // Only knight 1 standing on tile 1 highlights anything yet (tiles 7 and 10); other cases
-        // just hide the selector.
-        if(currentKnight == "1" && k1_currentPosition == 1)
+        // The current knight's tile; any other currentKnight just hides the selector.
+        int from;
+        if (currentKnight == "1") from = k1_currentPosition;
+        else if (currentKnight == "2") from = k2_currentPosition;
+        else return;
+
+        // Tiles are numbered row by row, so tile n is in row (n - 1) / 4 and column (n - 1) % 4. A
+        // knight's move goes two tiles one way and one the other, so the two distances multiply to
+        // 2; e.g. from tile 1 it reaches tiles 7 and 10. Every other tile is put back to normal.
+        foreach (GameObject slot in Slots)
         {
-            slot_7.GetComponent<SpriteRenderer>().color = slotSelected;
-            slot_10.GetComponent<SpriteRenderer>().color = slotSelected;
+            int to = slot.GetComponent<MagneticKnightSlot>().slot;
+            int rows = Mathf.Abs((to - 1) / 4 - (from - 1) / 4);
+            int columns = Mathf.Abs((to - 1) % 4 - (from - 1) % 4);
+            slot.GetComponent<SpriteRenderer>().color = rows * columns == 2 ? slotSelected : slotNormal;
         }
 
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -5,16 +6,17 @@ namespace AssemblyCSharp.Tests
 {
     public class MagneticKnightsTests : SceneTest
     {
+        readonly MagneticKnightsController controller;
+        readonly GameObject[] slots = new GameObject[16];
+
         /// <summary>
         /// MagneticKnightsActivator over "MagneticKnightsController" on a 4x4 board, with two
         /// pebbles, two knights and the selector.
         /// </summary>
-        [Fact]
-        public void TheFirstKnightIsSelectedAndShowsItsMoves()
+        public MagneticKnightsTests()
         {
             var board = Minigame<MagneticKnightsActivator>("MagneticKnights", "MagneticKnightsController");
-            var controller = Add<MagneticKnightsController>(board);
-            var slots = new GameObject[16];
+            controller = Add<MagneticKnightsController>(board);
             for (int n = 1; n <= 16; n++)
             {
                 var slot = slots[n - 1] = Make($"slot_{n}", board);
@@ -34,6 +36,13 @@ namespace AssemblyCSharp.Tests
             controller.slotSelected = Color.red;
             controller.slotNormal = Color.white;
             TurnOn(board, "magneticKnightsOn");
+        }
+
+        int[] Lit => Enumerable.Range(1, 16).Where(n => slots[n - 1].GetComponent<SpriteRenderer>().color == Color.red).ToArray();
+
+        [Fact]
+        public void TheFirstKnightIsSelectedAndShowsItsMoves()
+        {
             Assert.Equal(slots[0].transform.position, controller.Knight_1.transform.position);
             Assert.Equal(slots[3].transform.position, controller.Knight_2.transform.position);
             Assert.Equal(slots[15].transform.position + new Vector3(0.2f, -0.2f, 0), controller.Pebble_1.transform.position);
@@ -44,11 +53,19 @@ namespace AssemblyCSharp.Tests
 
             SetVar("currentKnight", "1");
             Play("@MagneticKnights magneticKnightsCommand:PossibleMovements");
-            Assert.Equal(Color.red, slots[6].GetComponent<SpriteRenderer>().color);
-            Assert.Equal(Color.red, slots[9].GetComponent<SpriteRenderer>().color);
-            Assert.Equal(Color.white, slots[5].GetComponent<SpriteRenderer>().color);
+            Assert.Equal(new[] { 7, 10 }, Lit);
             Assert.False(controller.Selector.GetComponent<SpriteRenderer>().enabled);
             Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheSecondKnightLightsItsOwnMovesAndClearsTheFirstsMoves()
+        {
+            SetVar("currentKnight", "1");
+            Play("@MagneticKnights magneticKnightsCommand:PossibleMovements");
+            SetVar("currentKnight", "2");
+            Play("@MagneticKnights magneticKnightsCommand:PossibleMovements");
+            Assert.Equal(new[] { 6, 11 }, Lit);
         }
     }
 }
