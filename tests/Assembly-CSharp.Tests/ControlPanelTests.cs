@@ -112,8 +112,7 @@ namespace AssemblyCSharp.Tests
             SetVar("G_tellaRio", "vl");
             var icons = MakeShoulderIcons();
             Add<CurrentTellaRioController>(Make("CurrentTellaRio"));
-            var credits = Make("Credits");
-            foreach (var story in new[] { "mm66", "vl", "bk" }) Make(story, credits);
+            MakeCredits();
             Run(0.1f);
             var auto = icons.Auto.GetComponent<Button>();
             auto.onClick.Invoke();

@@ -22,9 +22,7 @@ namespace AssemblyCSharp.Tests
             current = Add<CurrentTellaRioController>(currentGo);
             (current.cpp, current.demo) = (cpp, demo);
             currentGo.SetActive(true);
-            var credits = Make("Credits");
-            Add<Animator>(credits).enabled = false;
-            foreach (var story in new[] { "mm66", "vl", "bk" }) Make(story, credits);
+            Add<Animator>(MakeCredits()).enabled = false;
             var modal = Make("ModalUI");
             var panel = Make("ButtonsPanelPauseMenu", modal);
             panel.SetActive(false);

@@ -25,8 +25,7 @@ namespace AssemblyCSharp.Tests
             current.SetActive(true);
             Add<EventSystem>(Make("EventSystem"));
             Make("TitleScreen", Make("ModalUI")).tag = "titleScreen";
-            credits = Make("Credits");
-            foreach (var story in new[] { "mm66", "vl", "bk" }) Make(story, credits);
+            credits = MakeCredits();
 
             frame = Add<Image>(Make("DialoguePanelConfirmation"));
             var frames = Add<ChangeFrameAccordingPP>(frame.gameObject);

@@ -87,6 +87,14 @@ namespace AssemblyCSharp.Tests
             return icons;
         }
 
+        /// <summary>"Credits" with its three children, one per story, as CurrentTellaRioController restyles it.</summary>
+        protected static GameObject MakeCredits()
+        {
+            var credits = Make("Credits");
+            foreach (var story in new[] { "mm66", "vl", "bk" }) Make(story, credits);
+            return credits;
+        }
+
         /// <summary>
         /// The order in which the seeded Fisher-Yates shuffle the card games use deals count
         /// cards: element k is the index of the child dealt k-th. Random is seeded again after.

@@ -53,8 +53,7 @@ namespace AssemblyCSharp.Tests
             title.BlackPanel.SetActive(false);
             Add<TitleInvisibleControl>(Make("TitleInvisible", screen));
 
-            credits = Make("Credits");
-            foreach (var story in new[] { "mm66", "vl", "bk" }) Make(story, credits);
+            credits = MakeCredits();
             uiSprite = Make("UISpriteController");
             Add<SpriteRenderer>(uiSprite).enabled = false;
             Add<Animator>(uiSprite);
