@@ -27,7 +27,7 @@ public class CloseDropdownWhenCancel : MonoBehaviour
     void Update()
     {
 
-
+        if (control) CheckIfDropDownShouldBeClosed();
 
     }
 

@@ -29,10 +29,10 @@ public class ControlPanelManager : MonoBehaviour
             if (control == true)
             {
 
-                Instantiate(ControlPanel, new Vector3(0, 0, 0), Quaternion.identity);
-                // Renames the prefab asset, so the instance is named ControlPanelCont(Clone),
+                // Renames the prefab asset first, so the instance is named ControlPanelCont(Clone),
                 // which the lookup below relies on.
                 ControlPanel.name = "ControlPanelCont";
+                Instantiate(ControlPanel, new Vector3(0, 0, 0), Quaternion.identity);
 
                 control = false;
                 control2 = true;

@@ -10,10 +10,12 @@ public class CurrentTellaRioController : MonoBehaviour {
     public string cpp;
     /// <summary>
     /// These store the variant that was last applied on the menu side and the game side. Each
-    /// restyle runs only when the variant differs from the stored value, not on every frame.
+    /// restyle runs only when the variant differs from the stored value, not on every frame; the
+    /// menu side runs again when another screen comes to the front of ModalUI.
     /// </summary>
     string tellaRioControlTitle = "";
     string tellaRioControlGame = "";
+    GameObject titleControlScreen;
     public bool demo;
     public string demoCurrent;
     public bool ppDemoControl;
@@ -99,6 +101,10 @@ public class CurrentTellaRioController : MonoBehaviour {
     void ControlTellaRio() {
         //Bloqueamos PP cuando se está en botonera de title
         if (GameObject.Find("ModalUI") != null && GameObject.Find("ModalUI").transform.childCount > 0) {
+            if (GameObject.Find("ModalUI").transform.GetChild(0).gameObject != titleControlScreen) {
+                titleControlScreen = GameObject.Find("ModalUI").transform.GetChild(0).gameObject;
+                tellaRioControlTitle = "";
+            }
             // Both branches restyle the same set of screens. They differ only in whether the
             // BlackScreenBK sprite is shown: it is on for the title screen and off for any other
             // screen on top.
@@ -183,12 +189,14 @@ public class CurrentTellaRioController : MonoBehaviour {
 
     /// <summary>
     /// Credits must have at least three children, ordered "mm66", "vl", "bk". Exactly one of them
-    /// is shown. An unknown variant leaves all three as they were.
+    /// is shown. An unknown variant, or no active Credits, leaves all three as they were.
     /// </summary>
     void ChangeCredits(string pp) {
         GameObject Credits = null;
         if (GameObject.Find("Credits") != null) {
             Credits = GameObject.Find("Credits");
+        } else {
+            return;
         }
 
         switch (pp) {

@@ -61,7 +61,7 @@ namespace AssemblyCSharp.Tests
         [Fact]
         public void TheManagerPutsUpTheControlPanelAndTakesItDown()
         {
-            var prefab = Make("ControlPanelCont");
+            var prefab = Make("ControlPanel");
             prefab.SetActive(false);
             Add<ControlPanelController>(prefab);
             Make("Buttons", prefab);

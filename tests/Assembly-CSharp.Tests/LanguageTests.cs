@@ -71,6 +71,27 @@ namespace AssemblyCSharp.Tests
         }
 
         /// <summary>
+        /// The language dropdown sits four levels under the settings screen, whose last child is
+        /// its return button; a fourth child of the dropdown is its open list.
+        /// </summary>
+        [Fact]
+        public void AnOpenDropdownListClosesWhenTheDialogueShows()
+        {
+            var screen = Make("SettingsScreen");
+            var level = screen;
+            for (int i = 0; i < 3; i++) level = Make($"Level{i}", level);
+            var clicks = 0;
+            Make("ReturnButton", screen, typeof(Button)).GetComponent<Button>().onClick.AddListener(() => clicks++);
+            var dropdown = Make("LanguageDropdown", level);
+            Add<CloseDropdownWhenCancel>(dropdown);
+            foreach (var part in new[] { "Label", "Arrow", "Template", "Dropdown List" }) Make(part, dropdown);
+            Make("TMProDialogue_pp3", Make("ModalUI"));
+            Run(0.3f);
+            Assert.Equal(1, clicks);
+            Assert.Equal(3, dropdown.transform.childCount);
+        }
+
+        /// <summary>
         /// Choosing a language puts up the language script's prefab for a frame and saves the
         /// settings; the settings screen refreshes the gallery star afterwards.
         /// </summary>

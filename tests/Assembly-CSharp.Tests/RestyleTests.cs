@@ -70,6 +70,20 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void AScreenBroughtToTheFrontTakesTheLookWithoutCredits()
+        {
+            Object.Destroy(credits);
+            frame.sprite = null;
+            Make("SettingsScreen", GameObject.Find("ModalUI")).transform.SetAsFirstSibling();
+            Run(0.1f);
+            Assert.Equal("frame_vl", frame.sprite.name);
+            SetVar("G_tellaRio", "mm66");
+            Run(0.1f);
+            Assert.Equal("loading_mm66", loading.texture.name);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
         public void TheGameUITakesTheLookAgainWhenItReturns()
         {
             handle.gameObject.SetActive(true);
