@@ -17,6 +17,8 @@ public class Fade : MonoBehaviour {
 
     public void DoFade(int f)
     {
+        // A new fade replaces the one still waiting or running.
+        StopAllCoroutines();
         if (f == 0)
         {
             StartCoroutine(FadeOutObject());

@@ -92,8 +92,8 @@ public class FadeIn_pp_img : MonoBehaviour
 
     private void Update() {
 
-        // Searches for ModalUI every frame until it is found; NoCharacterOnMenu below reads Modal
-        // without a check.
+        // Searches for ModalUI every frame until it is found; NoCharacterOnMenu below skips the
+        // frames before it exists.
         if(Modal == null){
              Modal = GameObject.Find("ModalUI");
         }
@@ -108,8 +108,8 @@ public class FadeIn_pp_img : MonoBehaviour
 
     private void NoCharacterOnMenu()
     {
-        // With no children under ModalUI, the Image keeps its previous enabled state.
-        if(Modal.transform.childCount > 0 ){
+        // With no ModalUI or no children under it, the Image keeps its previous enabled state.
+        if(Modal != null && Modal.transform.childCount > 0 ){
 
             // Only the first child is checked; the portrait is hidden on the title and settings
             // screens and shown otherwise.
@@ -139,6 +139,9 @@ public class FadeIn_pp_img : MonoBehaviour
    
         string character;
         
+        // Before the Naninovel engine provides the service, this frame is skipped.
+        if (Engine.GetService<ICustomVariableManager>() == null) return;
+
         // The literal string "null" is the sentinel for no character, not a null reference.
         character = Engine.GetService<ICustomVariableManager>().GetVariableValue("currentCharacter");
 
@@ -168,9 +171,11 @@ public class FadeIn_pp_img : MonoBehaviour
 
         if(cvm.GetVariableValue("currentCharacter") == "null")
          {
-                // Only alpha is cleared; the sprite and any running fade coroutine are left as
-                // they are.
+                // Alpha is cleared and any running fade stopped, so the next character is set
+                // and faded in; the sprite is left as it is.
                 gameObject.GetComponent<Image>().color = new Color(gameObject.GetComponent<Image>().color.r, gameObject.GetComponent<Image>().color.g, gameObject.GetComponent<Image>().color.b, 0);
+                StopAllCoroutines();
+                control = true;
 
          }
     }

@@ -31,8 +31,8 @@ public class IfChoiceIsJA : MonoBehaviour
 
     public bool IsJapanese(string text)
     {
-        // Compares UTF-16 chars, so the upper bound above 0xFFFF has no effect and every char from
-        // 0x4E00 up matches.
-        return text.Any(c => c >= 0x4E00 && c <= 0x30EFF);
+        // Kana (0x3040-0x30FF) or CJK ideographs (0x4E00-0x9FFF); other scripts such as Hangul
+        // do not match.
+        return text.Any(c => c >= 0x3040 && c <= 0x30FF || c >= 0x4E00 && c <= 0x9FFF);
     }
 }

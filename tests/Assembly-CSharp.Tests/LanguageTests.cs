@@ -44,6 +44,8 @@ namespace AssemblyCSharp.Tests
         [Theory]
         [InlineData("窓を開ける", "japanese")]
         [InlineData("Open the window", "latin")]
+        [InlineData("まどをあける", "japanese")]
+        [InlineData("창문을 열어", "latin")]
         public void AJapaneseChoiceGetsTheJapaneseFont(string choice, string font)
         {
             var label = Add<TextMeshProUGUI>(Make("ChoiceLabel"));

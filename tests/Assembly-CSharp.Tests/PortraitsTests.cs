@@ -55,6 +55,22 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void ANewCharacterFadesInAfterNullCutAFadeEvenBeforeModalUI()
+        {
+            GameObject.Find("ModalUI").SetActive(false);
+            SetVar("currentCharacter", "Holt");
+            Run(0.1f);
+            Assert.Equal("holt", portrait.sprite.name);
+            SetVar("currentCharacter", "null");
+            Run(0.1f);
+            SetVar("currentCharacter", "Lee");
+            Run(1f);
+            Assert.Equal("lee", portrait.sprite.name);
+            Assert.True(portrait.color.a >= 1f);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
         public void TheMiniPortraitFollowsTheSpeakerAndTheStory()
         {
             var mini = Add<MiniPortraitController>(Make("MiniPortrait"));

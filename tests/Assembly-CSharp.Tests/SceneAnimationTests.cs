@@ -93,6 +93,14 @@ namespace AssemblyCSharp.Tests
             fade.GetComponent<Fade>().DoFade(1);
             Run(0.4f);
             Assert.True(fade.color.a >= 1f);
+
+            var waiting = Add<Image>(Make("WaitingFade"));
+            var slow = Add<Fade>(waiting.gameObject);
+            (slow.fadeIntensity, slow.waitToFade) = (4f, 0.5f);
+            Host.Frame();
+            slow.DoFade(1);
+            Run(1f);
+            Assert.True(waiting.color.a >= 1f);
             Assert.Empty(Host.Errors);
         }
 
