@@ -206,6 +206,13 @@ public class CancelController : MonoBehaviour
             }
 
         }
+        else
+        {
+
+            // With no screen on ModalUI, cancel is ignored.
+            currentScreen = 100;
+
+        }
 
     }
 

@@ -401,13 +401,13 @@ public class disparo_anim : MonoBehaviour
 public class focusChoice : MonoBehaviour
 {
     private EventSystem m_EventSystem;
+    private InputAction focusAction;
 
     private void Start()
     {
         m_EventSystem = EventSystem.current;
-        // The action is created here and never disabled, so it stays live after this object is
-        // destroyed.
-        var focusAction = new InputAction();
+        // The action is created here and disabled when this object is destroyed.
+        focusAction = new InputAction();
         focusAction.AddBinding("<Gamepad>/rightStick");
         focusAction.started += ctx => Focus();
         focusAction.Enable();
@@ -415,6 +415,11 @@ public class focusChoice : MonoBehaviour
 
     private void Update()
     {
+    }
+
+    private void OnDestroy()
+    {
+        focusAction?.Disable();
     }
 
     private void Focus()

@@ -11,17 +11,20 @@ public class FocusChoiceController : MonoBehaviour
 {
     EventSystem m_EventSystem;
     public GameObject go;
+    UnityEngine.InputSystem.InputAction modctx;
     void Start()
     {
         m_EventSystem = EventSystem.current;
-        // The action is created here and never disabled or disposed, so its callback outlives this
-        // component.
-        var modctx = new UnityEngine.InputSystem.InputAction();
+        // The action is created here and disabled when this component is destroyed.
+        modctx = new UnityEngine.InputSystem.InputAction();
         modctx.AddBinding("<Gamepad>/rightStick");
         modctx.performed += ctx => {
             Focus2();
         };
         modctx.Enable();
+    }
+    void OnDestroy() {
+        modctx?.Disable();
     }
     void Focus2() {
         if (go != null && go.transform.childCount > 0) {
@@ -94,11 +97,13 @@ public class FocusChoiceController : MonoBehaviour
         }
     }
     /// <summary>
-    /// The 0.1 s delay allows the list buttons to be built first. This assumes go has at least
-    /// three levels of first children.
+    /// The 0.1 s delay allows the list buttons to be built first. Nothing is selected while go
+    /// has fewer than three levels of first children.
     /// </summary>
     System.Collections.IEnumerator DelayedSelection() {
         yield return new WaitForSeconds(.1f);
-        m_EventSystem.SetSelectedGameObject(go.transform.GetChild(0).GetChild(0).GetChild(0).gameObject);
+        if (go.transform.childCount > 0 && go.transform.GetChild(0).childCount > 0 && go.transform.GetChild(0).GetChild(0).childCount > 0) {
+            m_EventSystem.SetSelectedGameObject(go.transform.GetChild(0).GetChild(0).GetChild(0).gameObject);
+        }
     }
 }

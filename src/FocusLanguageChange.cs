@@ -19,7 +19,7 @@ public class FocusLanguageChange : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        Focus();
     }
     void Focus() {
         if (base.gameObject.transform.parent.name == "ModalUI") {

@@ -154,7 +154,7 @@ public class MiniPortraitController : MonoBehaviour
         }
         else if (control == "FER" || control == "NICO")
         {
-            // These speakers show no portrait. The Image is left with no sprite.
+            // These speakers show no portrait. The Image is left with no sprite and hidden below.
             image.sprite = null;
         }
         else if (control == "XANTOS" || control == "ザントス")
@@ -209,5 +209,7 @@ public class MiniPortraitController : MonoBehaviour
         {
             image.sprite = Kevin;
         }
+        // An Image with no sprite would draw a blank box, so it is shown only with a portrait.
+        image.enabled = image.sprite != null;
     }
 }

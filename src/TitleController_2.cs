@@ -29,7 +29,9 @@ public class TitleController_2 : MonoBehaviour
         if (test != null)
         {
             spr = test.GetComponent<SpriteRenderer>();
-            // Alpha is zeroed so the next activation fades in from transparent.
+            // A fade still waiting or running is stopped, and alpha is zeroed so the next
+            // activation fades in from transparent.
+            StopAllCoroutines();
             spr.color = new Color(spr.color.r, spr.color.g, spr.color.b, 0f);
             spr.enabled = false;
         }
@@ -52,5 +54,6 @@ public class TitleController_2 : MonoBehaviour
             // t advances by aTime per second. For example, aTime 1 at 60 fps gives about 60 steps.
             t += Time.deltaTime / aTime;
         }
+        sprite.color = new Color(1f, 1f, 1f, aValue);
     }
 }

@@ -79,6 +79,22 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void TheChoiceFocusLetsGoOfTheStickWhenDestroyed()
+        {
+            var handler = Make("ChoiceHandler", modal);
+            Add<focusChoice>(handler);
+            var choice = Make("Choice1", Make("ButtonList", handler));
+            Run(0.1f);
+            InputSystem.Press("<Gamepad>/rightStick", new Vector2(1, 0));
+            Assert.Same(choice, events.currentSelectedGameObject);
+            events.SetSelectedGameObject(null);
+            Object.Destroy(handler);
+            Run(0.1f);
+            InputSystem.Press("<Gamepad>/rightStick", new Vector2(1, 0));
+            Assert.Null(events.currentSelectedGameObject);
+        }
+
+        [Fact]
         public void FocusReturnsWhereTheMenusPutIt()
         {
             var screen = Make("SettingsUI", modal);

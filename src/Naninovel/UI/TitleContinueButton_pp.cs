@@ -24,11 +24,13 @@ namespace Naninovel.UI
         protected override void Start()
         {
             base.Start();
+
+            ControlInteractability(null);
         }
 
         /// <summary>
-        /// Subscribed only while enabled, so interactability changes only on save or delete events,
-        /// not on enable itself.
+        /// Subscribed only while enabled; after the check at start, interactability changes only on
+        /// save or delete events, not on enable itself.
         /// </summary>
         protected override void OnEnable()
         {
