@@ -332,20 +332,20 @@ public class DiceHopscotchController : MonoBehaviour
 
      /// <summary>
      /// Matches tiles by the slot number stored on each slot's own controller, not by list
-     /// position. It writes "HSIsStoneHere" only when the die's tile holds a stone.
+     /// position. It writes to "HSIsStoneHere" whether the die's tile holds a stone.
      /// </summary>
      void CheckStone()
     {
         foreach (GameObject Slot in Slots)
         {
-            if (Slot.GetComponent<DiceHopscotchSlotController>().slot == currentDiceSlot && Slot.GetComponent<DiceHopscotchSlotController>().withStone)
+            if (Slot.GetComponent<DiceHopscotchSlotController>().slot == currentDiceSlot)
             {
                 var variableManager = Engine.GetService<ICustomVariableManager>();
                 if (variableManager == null) { return; }
 
                 bool isThereAStone;
 
-                isThereAStone = true;
+                isThereAStone = Slot.GetComponent<DiceHopscotchSlotController>().withStone;
                 variableManager.SetVariableValue("HSIsStoneHere", isThereAStone.ToString());
             }           
         }

@@ -34,6 +34,7 @@ public class FishingVLController : MonoBehaviour
     public float speed;
     public float waitingTime;
     public float waitingTimeAfterInput;
+    Coroutine compulsaHelp, anzueloHelp;
     public float targetHeight;
     public float targetOffset;
     public int outerLayer;
@@ -126,15 +127,16 @@ public class FishingVLController : MonoBehaviour
                 ActivateBar();
                 break;
             case "CompulsaHelp":
-                StartCoroutine(CompulsaHelp());
+                compulsaHelp = StartCoroutine(CompulsaHelp());
                 break;
             case "AnzueloHelp":
-                StartCoroutine(AnzueloHelp());
+                anzueloHelp = StartCoroutine(AnzueloHelp());
                 break;
             case "RemoveHelp":
-                // StopAllCoroutines also cancels any pending reactivation, flicker or delayed
-                // target destroy on this component, not just the help blinks.
-                StopAllCoroutines();
+                // Only the help blinks are stopped; a pending reactivation, flicker or delayed
+                // target destroy on this component carries on.
+                if (compulsaHelp != null) StopCoroutine(compulsaHelp);
+                if (anzueloHelp != null) StopCoroutine(anzueloHelp);
                 RemoveHelp();
                 break;
         }

@@ -225,6 +225,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
         public void StopAllCoroutines() => Host.StopCoroutines(c => c.owner == this);
+        public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(c => c == routine);
 
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.Invoke(this, methodName, time, repeatRate);

@@ -118,6 +118,9 @@ namespace AssemblyCSharp.Tests
             Command("PickupStone");
             Assert.Equal("False", Var("HSConfirmPickup"));
             Assert.True(StoneOn(2));
+            Assert.Equal("True", Var("HSIsStoneHere"));
+            Command("MoveRight");
+            Assert.Equal("False", Var("HSIsStoneHere"));
             Command("CheckWinCondition");
             Assert.Equal("True", Var("HSAreThereStones"));
             Assert.Equal("False", Var("HSIsWin"));

@@ -146,6 +146,19 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void RemovingTheHelpKeepsTheStoppedHooksTarget()
+        {
+            Start();
+            Play("@FishingCommand fishingCommand:AnzueloHelp");
+            fishing.FishingHandle.transform.position = bands[4].transform.position;
+            Play("@FishingCommand fishingCommand:StopBar");
+            Play("@FishingCommand fishingCommand:RemoveHelp");
+            Run(0.5f);
+            Assert.Equal(1, fishing.Targets.transform.childCount);
+            Assert.False(fishing.Anzuelo.GetComponent<SpriteRenderer>().enabled);
+        }
+
+        [Fact]
         public void MissingTheRequiredTargetLosesTheCatch()
         {
             Start();
