@@ -828,9 +828,9 @@ public class FosforosInitialSetting : MonoBehaviour
     {
         currentSelectedSlot.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = false;
         currentSelectedSlot.GetComponent<fosforoController>().active = true;
-        // The counter branch runs only when the chosen slot is the very object the match was
-        // lifted from.
-        if (currentSelectedSlot == currentSelected)
+        // The counter branch runs only when the chosen slot is not the one the match was lifted
+        // from; putting it back is no move.
+        if (currentSelectedSlot != currentSelected)
         {
             var vars = Engine.GetService<ICustomVariableManager>();
             // Returning here also skips the deselect and leaves fosforoInHand true.

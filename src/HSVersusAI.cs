@@ -85,6 +85,7 @@ public class HSVersusAI : MonoBehaviour
 
     //GameOver
     public bool gameFinished;
+    Coroutine race;
     public bool opponentWon;
 
     //Trick
@@ -243,9 +244,10 @@ public class HSVersusAI : MonoBehaviour
         SetStone();
         RollDice();
         // Cleared after setup because ResetEverything leaves it true; the coroutine below would
-        // otherwise exit at once.
+        // otherwise exit at once. A loop still waiting from an earlier race is stopped first.
         gameFinished = false;
-        StartCoroutine(MoveLikeJagger());
+        if (race != null) StopCoroutine(race);
+        race = StartCoroutine(MoveLikeJagger());
     }
 
     /// <summary>
@@ -327,7 +329,7 @@ public class HSVersusAI : MonoBehaviour
         dice.GetComponent<DiceHSController>().diceValue = values[rand_num];
         // The win target is fixed at roll time and does not follow later rolls of the die.
         vsWinCondition = values[rand_num];
-        Random rdSide = new Random();
+        Random rdSide = rd;
         switch (values[rand_num])
         {
              case 1:

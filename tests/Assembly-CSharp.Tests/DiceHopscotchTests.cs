@@ -126,34 +126,12 @@ namespace AssemblyCSharp.Tests
             Assert.Equal("False", Var("HSIsWin"));
         }
     
-        /// <summary>
-        /// The race against Sue: "HSversus" with the AI on the same board and die, and
-        /// "HSContrincantes" with the five portraits.
-        /// </summary>
         [Fact]
         public void TheAIPicksUpItsStoneAndWinsTheRace()
         {
             Play("@VSDiceHopscotch VSHSCommand:StartRace");
             Assert.Equal(0, die.currentSlot);
-            var rivals = Make("HSContrincantes");
-            Add<HSContrincantesController>(rivals);
-            var faces = new[] { "Sue", "Gary", "Rob", "Scott", "Terry" }.Select(name =>
-            {
-                var portrait = Make(name, rivals);
-                Add<SpriteRenderer>(portrait).enabled = false;
-                var face = Add<vsHopScotchFaces>(portrait);
-                face.face_2 = new Sprite("normal");
-                face.face_3 = new Sprite("happy");
-                return face;
-            }).ToArray();
-            var versus = Make("HSversus");
-            var ai = Add<HSVersusAI>(versus);
-            ai.dice = die.gameObject;
-            for (int n = 1; n <= 10; n++) typeof(HSVersusAI).GetField($"slot_{n}").SetValue(ai, tiles[n - 1]);
-            (ai.Sue, ai.Gary, ai.Rob, ai.Scott, ai.Terry) = (faces[0].gameObject, faces[1].gameObject, faces[2].gameObject, faces[3].gameObject, faces[4].gameObject);
-            ai.mentalSpeedLow = ai.mentalSpeedHigh = 0.02f;
-            ai.mindPower = 100;
-            Run(0.1f);
+            var (ai, faces) = Race(0.02f);
 
             Play("@HSContrincante HSContrincante:Sue");
             Assert.True(faces[0].GetComponent<SpriteRenderer>().enabled);
@@ -182,6 +160,52 @@ namespace AssemblyCSharp.Tests
             Assert.Equal(2, faces[0].face);
             Assert.Equal("normal", faces[0].GetComponent<SpriteRenderer>().sprite.name);
             Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ARestartedRaceKeepsOneOpponentLoop()
+        {
+            Race(0.5f);
+            SetVar("currentHSContrincante", "1");
+            Play("@VSDiceHopscotch VSHSCommand:StartRace");
+            Run(0.25f);
+            Play("@VSDiceHopscotch VSHSCommand:StartRace");
+            int moves = 0;
+            for (float end = Time.time + 1.05f; Time.time < end; )
+            {
+                int before = die.currentSlot;
+                Host.Frame();
+                if (die.currentSlot != before) moves++;
+            }
+            Assert.Equal(2, moves);
+        }
+
+        /// <summary>
+        /// The race against Sue: "HSversus" with the AI on the same board and die, and
+        /// "HSContrincantes" with the five portraits.
+        /// </summary>
+        (HSVersusAI, vsHopScotchFaces[]) Race(float thinking)
+        {
+            var rivals = Make("HSContrincantes");
+            Add<HSContrincantesController>(rivals);
+            var faces = new[] { "Sue", "Gary", "Rob", "Scott", "Terry" }.Select(name =>
+            {
+                var portrait = Make(name, rivals);
+                Add<SpriteRenderer>(portrait).enabled = false;
+                var face = Add<vsHopScotchFaces>(portrait);
+                face.face_2 = new Sprite("normal");
+                face.face_3 = new Sprite("happy");
+                return face;
+            }).ToArray();
+            var versus = Make("HSversus");
+            var ai = Add<HSVersusAI>(versus);
+            ai.dice = die.gameObject;
+            for (int n = 1; n <= 10; n++) typeof(HSVersusAI).GetField($"slot_{n}").SetValue(ai, tiles[n - 1]);
+            (ai.Sue, ai.Gary, ai.Rob, ai.Scott, ai.Terry) = (faces[0].gameObject, faces[1].gameObject, faces[2].gameObject, faces[3].gameObject, faces[4].gameObject);
+            ai.mentalSpeedLow = ai.mentalSpeedHigh = thinking;
+            ai.mindPower = 100;
+            Run(0.1f);
+            return (ai, faces);
         }
     }
 }

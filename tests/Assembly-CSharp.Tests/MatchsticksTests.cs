@@ -85,6 +85,7 @@ namespace AssemblyCSharp.Tests
             Move(1, 27);
             Move(21, 35);
             Assert.Equal(new[] { 0, 4, 7, 17, 18, 24, 27, 35 }, Active);
+            Assert.Equal("2", Var("fosforoMoves"));
 
             Play("@f_CheckSolution");
             Assert.Equal("True", Var("fosforoWin"));
