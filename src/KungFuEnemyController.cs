@@ -161,7 +161,9 @@ public class KungFuEnemyController : MonoBehaviour
 
         attack = false;
         attackable = false;
-        control = false;
+        // The arrival latch stays set while the enemy stands at the end of its walk; the reset
+        // clears it.
+        control = true;
         deadControl = true;
         dead = false;
         StartCoroutine(Reset());

@@ -693,10 +693,9 @@ public class SolitaireVCController : MonoBehaviour
         }
         // Runs even when nothing was selected, which resets the selection index to 0.
         ReArrangePeakList();
-        if (milagro)
+        // With no peak selected there is no card to add for MiracleWon.
+        if (milagro && card != null)
         {
-            // card may be null here when no peak was selected, and a null entry would reach
-            // MiracleWon.
             MiracleToMove.Add(card);
         }
     }
@@ -977,6 +976,8 @@ public class SolitaireVCController : MonoBehaviour
                             break;
                     }
                     CruzSlot[card.GetComponent<CardController>().slot - 1].GetComponent<VCSlotController>().occupied = true;
+                    // Back on the cross, so MiracleWon does not send it to the score pile.
+                    MiracleToMove.Remove(card);
                 }
 
                 Peaks = new List<GameObject>(OriginalPeaks);

@@ -74,6 +74,8 @@ namespace AssemblyCSharp.Tests
             Assert.InRange(Time.time - attacked, 0.75f, 0.85f);
             Assert.True(kungFu.dead);
             Assert.True(right.GetComponent<Animator>().GetBool("stop"));
+            Run(0.2f);
+            Assert.False(left.attack);
             Assert.Empty(Host.Errors);
         }
 

@@ -116,6 +116,32 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void AWonMiracleScoresNeitherAnEmptyPickNorAnUndoneSupport()
+        {
+            Deal(3, 2, 1, 1, 1, 5, 8, 9, 4);
+            Play("@initialSelectVC");
+            Play("@selectFromCrossVC");
+            Play("@turnOverVC");
+            Assert.Equal("3", Var("VC_handResult"));
+            SetVar("buscarMilagroVC", "True");
+            Run(0.1f);
+            var cross = dealt[1].transform.position;
+
+            Play("@deselectAllVC");
+            Play("@selectFromCrossVC");
+            Play("@initialSelectVC");
+            Play("@selectFromCrossVC");
+            Play("@undoAllVC");
+            Play("@turnOverVC2");
+            Run(0.5f);
+            Assert.Equal("1", Var("VC_handResult"));
+            Run(1.5f);
+            Assert.Equal(scorePile.position, dealt[7].transform.position);
+            Assert.Equal(cross, dealt[1].transform.position);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
         public void ARefillAfterAnUndoFillsOnlyThePlaceTheHandEmptied()
         {
             Deal(1, 1, 1, 5, 1, 3, 7, 4, 2, 2, 2);
