@@ -45,7 +45,8 @@ public class SolitaireXController : MonoBehaviour{
     List<GameObject> ScoreTens = new();
     List<GameObject> SlotsToDealCardsTo = new();
 
-    void Start(){
+    // Set in Awake, since OnEnable resets the cards to it before any Start.
+    void Awake(){
         originalPosition = new Vector3(-0.134f, -0.023f, 0);
     }
     void Update(){   
@@ -325,6 +326,10 @@ public class SolitaireXController : MonoBehaviour{
         card.GetComponent<CardController>().selected = false;
         TurnSum.Add(card);
         Uncovers.Remove(card);
+        // A card taken from the end of the row leaves the selection index inside the row.
+        if(currentSelectedIndex > 0 && currentSelectedIndex >= Uncovers.Count){
+            currentSelectedIndex = Uncovers.Count - 1;
+        }
 
         yield return new WaitForSeconds(0.3f);
 

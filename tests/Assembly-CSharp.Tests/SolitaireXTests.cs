@@ -102,6 +102,18 @@ namespace AssemblyCSharp.Tests
         }
 
         [Fact]
+        public void AfterTheLastCardGoesToTheSumTheSelectionWrapsToTheFirst()
+        {
+            Play("@x_InitialSelect");
+            Play("@x_SelectLeft");
+            Play("@x_AddCardToSum");
+            Run(0.5f);
+            Play("@x_SelectRight");
+            Assert.True(first.selected);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
         public void ANewCardFromAnEmptyStockEndsTheTurns()
         {
             Play("@x_GetNewCard");
