@@ -95,9 +95,10 @@ public class ExorcismoController : MonoBehaviour
             string formattedTime = string.Format("{0:00}:{1:00}", minutes, seconds);
             Timer.GetComponent<TextMeshProUGUI>().text = formattedTime;
 
-            // Once timer reaches 0, the win is only declared when Win runs after the 2 second
-            // animation delay.
+            // Once timer reaches 0 the countdown stops, and the win is only declared when Win
+            // runs after the 2 second animation delay.
             if (timer <= 0) {
+                timerActive = false;
                 StartCoroutine(SetWin());
             }
         }
@@ -719,6 +720,8 @@ public class ExorcismoController : MonoBehaviour
         // so the race keeps running.
         if (customVariableManager is null) return;
 
+        // The countdown stops too, so no win follows the crash.
+        timerActive = false;
         StopAllCoroutines();
         customVariableManager.SetVariableValue("CrossAccident", "true");
     }

@@ -418,7 +418,8 @@ public class StealthController : MonoBehaviour
         yield return new WaitForSeconds(.20f);
         // StopAllCoroutines ends every coroutine on this component, including the glance loops,
         // HideGo and the other flashes. Whichever Discover finishes first therefore cuts the
-        // others short. Monique's ends after 0.4 s, Gordo's and Rudo's after 0.6 s.
+        // others short. Monique's ends after 0.4 s and hides the arm for HideGo, Gordo's and
+        // Rudo's after 0.6 s.
         StopAllCoroutines();
     }
 
@@ -439,6 +440,8 @@ public class StealthController : MonoBehaviour
         MoniquePortrait.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = true;
         SignoMoniqueSmall.GetComponent<SpriteRenderer>().enabled = true;
         StopAllCoroutines();
+        // HideGo was stopped with the rest; the arm still goes 0.5 s after the discard.
+        StartCoroutine(HideGo(BoulderBrazo, .1f));
     }
 
     /// <summary>

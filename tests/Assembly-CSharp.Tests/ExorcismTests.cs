@@ -101,9 +101,12 @@ namespace AssemblyCSharp.Tests
         {
             Build(vel: 0.3f);
             Command("startExorcism");
+            Command("activeTimer");
             for (float end = Time.time + 60f; Var("CrossAccident") == null && Time.time < end;) Host.Frame();
             Assert.Equal("true", Var("CrossAccident"));
             Assert.Contains(exorcism.Cruz, car => car.transform.GetChild(1).gameObject.activeSelf);
+            Run(33f);
+            Assert.Null(Var("ExorcismWin"));
         }
 
         [Fact]

@@ -58,8 +58,7 @@ namespace AssemblyCSharp.Tests
             Assert.Equal("moniqueEnojada", stealth.MoniquePortrait.GetComponent<SpriteRenderer>().sprite.name);
             Assert.True(stealth.BoulderBrazo.activeSelf);
             Run(0.6f);
-            // Monique's flash stops every coroutine at 0.4 s, HideGo with them, so the arm stays out.
-            Assert.True(stealth.BoulderBrazo.activeSelf);
+            Assert.False(stealth.BoulderBrazo.activeSelf);
 
             SetVar("stealthResult", null);
             Command("startStealth");
