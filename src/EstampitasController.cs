@@ -43,10 +43,10 @@ public class EstampitasController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // CanSelect runs before UpdateCurrent, so sprites and flags are drawn from the previous
-        // frame's value of current, one frame behind the story.
-        CanSelect();
+        // UpdateCurrent runs before CanSelect, so sprites and flags follow the story's current
+        // card in the same frame.
         UpdateCurrent();
+        CanSelect();
     }
 
     public void UpdateCurrent()

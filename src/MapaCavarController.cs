@@ -171,8 +171,7 @@ public class MapaCavarController : MonoBehaviour
             punto2.GetComponent<SpriteRenderer>().sprite = null;
         }
 
-        // The X needs both points. If only one is present, the X keeps whatever sprite it already
-        // had.
+        // The X needs both points. If only one is present, the X is cleared.
         if (Coordenadas1.Count == 2 && Coordenadas2.Count == 2)
         {
             float x1;
@@ -210,6 +209,10 @@ public class MapaCavarController : MonoBehaviour
             Equis.GetComponent<SpriteRenderer>().sprite = cruz;
 
             
+        }
+        else
+        {
+            Equis.GetComponent<SpriteRenderer>().sprite = null;
         }
 
         // The diagonal sprites appear only for the pair c2 and h6, in either order. Any other

@@ -71,8 +71,10 @@ public class SolitaireController : MonoBehaviour
         Uncovers = new List<GameObject>();
         Stock = new List<GameObject>();
 
-        // Stops any deal still running so two deal coroutines never write the same lists.
+        // Stops any deal still running so two deal coroutines never write the same lists, and
+        // its card moves, so they do not fight the new ones.
         StopAllCoroutines();
+        foreach (Transform child in transform) DOTween.Kill(child);
         StartCoroutine(ResetEverything());
     }
 

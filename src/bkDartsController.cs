@@ -196,14 +196,14 @@ public class bkDartsController : MonoBehaviour
              }                
 
             // Picks a new target once within 0.1 units, so the crosshair keeps wandering.
-            if (Vector3.Distance(CrossHair.transform.localPosition, targetPosition) < 0.1f)
+            if (Vector3.Distance(CrossHair.transform.position, targetPosition) < 0.1f)
             {
                 GetRandomPosition();
             }
 
-            // Moves at most speed units per second in local space. The target from
-            // GetRandomPosition includes the collider's world position.
-            CrossHair.transform.localPosition = Vector3.MoveTowards(CrossHair.transform.localPosition, targetPosition, speed * Time.deltaTime);
+            // Moves at most speed units per second in world space, where GetRandomPosition puts
+            // the target around the collider's world position.
+            CrossHair.transform.position = Vector3.MoveTowards(CrossHair.transform.position, targetPosition, speed * Time.deltaTime);
        
         }
 
