@@ -101,8 +101,9 @@ public class CurrentTellaRioController : MonoBehaviour {
     void ControlTellaRio() {
         //Bloqueamos PP cuando se está en botonera de title
         if (GameObject.Find("ModalUI") != null && GameObject.Find("ModalUI").transform.childCount > 0) {
-            if (GameObject.Find("ModalUI").transform.GetChild(0).gameObject != titleControlScreen) {
-                titleControlScreen = GameObject.Find("ModalUI").transform.GetChild(0).gameObject;
+            GameObject frontScreen = GameObject.Find("ModalUI").transform.GetChild(0).gameObject;
+            if (frontScreen != titleControlScreen) {
+                titleControlScreen = frontScreen;
                 tellaRioControlTitle = "";
             }
             // Both branches restyle the same set of screens. They differ only in whether the
