@@ -45,7 +45,7 @@ public class AnimationFromNani : Command
 /// object still active.
 /// </summary>
 [CommandAlias("hideAnimNani")]
-public class AnimationHideFromNani : Naninovel.Command
+public class AnimationHideFromNani : Command
 {
     public override UniTask ExecuteAsync(AsyncToken asyncToken = default)
     {

@@ -104,19 +104,19 @@ public class qte_bk : MonoBehaviour
 
     private void CheckAnim()
     {
-        if (!control && GetComponent<SpriteRenderer>().enabled)
+        if (!control && spr.enabled)
         {
             if (gameObject.name == "qte_oficina")
             {
                 // For qte_oficina only, restarts the bar from its inactive state before triggering
                 // it.
-                GetComponent<Animator>().Play("InactiveBar");
+                anim.Play("InactiveBar");
             }
             anim.SetTrigger("active");
             control = true;
         }
 
-        if (control && !GetComponent<SpriteRenderer>().enabled)
+        if (control && !spr.enabled)
         {
             control = false;
         }
