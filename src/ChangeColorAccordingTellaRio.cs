@@ -90,17 +90,17 @@ public class ChangeColorAccordingTellaRio : MonoBehaviour
 
 
 
-            var gaugePlugin = Engine.GetService<ICustomVariableManager>();
-            if (gaugePlugin == null) return;
+            var customVariableManager = Engine.GetService<ICustomVariableManager>();
+            if (customVariableManager == null) return;
 
 
             // isJimmyOld starts empty, so the first frame always differs from any stored value and
             // applies the matching colour.
-            if (isJimmyOld != gaugePlugin.GetVariableValue("isJimmyOld"))
+            if (isJimmyOld != customVariableManager.GetVariableValue("isJimmyOld"))
             {
 
 
-                isJimmyOld = gaugePlugin.GetVariableValue("isJimmyOld");
+                isJimmyOld = customVariableManager.GetVariableValue("isJimmyOld");
 
                 ChangeVLChoiceColor();
 

@@ -32,7 +32,7 @@ public class ChangeColorImageAccordingPP : MonoBehaviour
 
 			case "vl":
 
-				gameObject.GetComponent < Image >().color = vl;
+				gameObject.GetComponent<Image>().color = vl;
 
 				break;
 

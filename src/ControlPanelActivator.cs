@@ -82,8 +82,8 @@ public class ControlPanelActivator : MonoBehaviour
         if (m_EventSystem.currentSelectedGameObject == null && !controlPanel)
         {
 
-            var RMBPlugin = Engine.GetService<IInputManager>();
-            if (RMBPlugin != null) RMBPlugin.ProcessInput = true;
+            var inputManager = Engine.GetService<IInputManager>();
+            if (inputManager != null) inputManager.ProcessInput = true;
 
         }
 
@@ -114,9 +114,9 @@ public class ControlPanelActivator : MonoBehaviour
                     control2 = true;
 
 
-                    var RMBPlugin = Engine.GetService<IInputManager>();
+                    var inputManager = Engine.GetService<IInputManager>();
                     // Stops Naninovel reacting to input while the panel has focus.
-                    RMBPlugin.ProcessInput = false;
+                    inputManager.ProcessInput = false;
 
                     GameObject go = GameObject.Find("LogButton");
                     m_EventSystem.SetSelectedGameObject(go, new BaseEventData(m_EventSystem));
@@ -140,8 +140,8 @@ public class ControlPanelActivator : MonoBehaviour
 
 
 
-                var RMBPlugin = Engine.GetService<IInputManager>();
-                RMBPlugin.ProcessInput = true;
+                var inputManager = Engine.GetService<IInputManager>();
+                inputManager.ProcessInput = true;
 
             }
 

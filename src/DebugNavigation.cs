@@ -13,7 +13,7 @@ public class DebugNavigation : MonoBehaviour
     {
         // The EventSystem is captured once in Start. If a different EventSystem becomes current
         // later, this log still reads the original one.
-        m_EventSystem = UnityEngine.EventSystems.EventSystem.current;
+        m_EventSystem = EventSystem.current;
     }
 
     // Update is called once per frame

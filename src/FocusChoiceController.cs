@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -11,22 +12,22 @@ public class FocusChoiceController : MonoBehaviour
 {
     EventSystem m_EventSystem;
     public GameObject go;
-    UnityEngine.InputSystem.InputAction modctx;
+    InputAction focusAction;
     void Start()
     {
         m_EventSystem = EventSystem.current;
         // The action is created here and disabled when this component is destroyed.
-        modctx = new UnityEngine.InputSystem.InputAction();
-        modctx.AddBinding("<Gamepad>/rightStick");
-        modctx.performed += ctx => {
-            Focus2();
+        focusAction = new InputAction();
+        focusAction.AddBinding("<Gamepad>/rightStick");
+        focusAction.performed += ctx => {
+            FocusFirstChoice();
         };
-        modctx.Enable();
+        focusAction.Enable();
     }
     void OnDestroy() {
-        modctx?.Disable();
+        focusAction?.Disable();
     }
-    void Focus2() {
+    void FocusFirstChoice() {
         if (go != null && go.transform.childCount > 0) {
             // Only acts when go's first child is one of the two choice list objects.
             if (go.transform.GetChild(0).gameObject.name == "ButtonList_pp" || go.transform.GetChild(0).gameObject.name == "ButtonList") {
@@ -61,7 +62,7 @@ public class FocusChoiceController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Older variant of Focus2 that searches ModalUI by name and logs each step.
+    /// Older variant of FocusFirstChoice that searches ModalUI by name and logs each step.
     /// </summary>
     void Focus() {
         Debug.Log("0");
@@ -100,7 +101,7 @@ public class FocusChoiceController : MonoBehaviour
     /// The 0.1 s delay allows the list buttons to be built first. Nothing is selected while go
     /// has fewer than three levels of first children.
     /// </summary>
-    System.Collections.IEnumerator DelayedSelection() {
+    IEnumerator DelayedSelection() {
         yield return new WaitForSeconds(.1f);
         if (go.transform.childCount > 0 && go.transform.GetChild(0).childCount > 0 && go.transform.GetChild(0).GetChild(0).childCount > 0) {
             m_EventSystem.SetSelectedGameObject(go.transform.GetChild(0).GetChild(0).GetChild(0).gameObject);

@@ -22,7 +22,7 @@ public class FocusLanguageChange : MonoBehaviour
         Focus();
     }
     void Focus() {
-        if (base.gameObject.transform.parent.name == "ModalUI") {
+        if (gameObject.transform.parent.name == "ModalUI") {
             if (m_EventSystem.currentSelectedGameObject != null) {
                 if (m_EventSystem.currentSelectedGameObject.name == "ChoiceHandlerButton_pp(Clone)" ||
                     m_EventSystem.currentSelectedGameObject.name == "LogButton") {

@@ -22,7 +22,7 @@ public class FocusObjectWhenNullFocused : MonoBehaviour
         Focus();
     }
     void Focus() {
-        if (base.gameObject.transform.parent.name == "ModalUI") {
+        if (gameObject.transform.parent.name == "ModalUI") {
             if (m_EventSystem.currentSelectedGameObject == null) {
                 m_EventSystem.SetSelectedGameObject(go, new BaseEventData(m_EventSystem));
             } 

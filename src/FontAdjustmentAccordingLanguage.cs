@@ -2,13 +2,13 @@ using UnityEngine;
 using Naninovel;
 
 /// <summary>
-/// Every frame, this logs the locale once whenever it changes. str starts as null, so the first
-/// frame always logs.
+/// Every frame, this logs the locale once whenever it changes. currentLocale starts as null, so
+/// the first frame always logs.
 /// </summary>
 public class FontAdjustmentAccordingLanguage : MonoBehaviour
 {
     // Start is called before the first frame update
-    private string str = null;
+    private string currentLocale = null;
     private ILocalizationManager localizationManager;
     void Start()
     {
@@ -21,9 +21,9 @@ public class FontAdjustmentAccordingLanguage : MonoBehaviour
         ActiveLocalization();
     }
     void ActiveLocalization() {
-               if (localizationManager.SelectedLocale != str) {
-                    str = localizationManager.SelectedLocale;
-                Debug.Log(str);
+               if (localizationManager.SelectedLocale != currentLocale) {
+                    currentLocale = localizationManager.SelectedLocale;
+                Debug.Log(currentLocale);
                 }
     }
 }

@@ -19,7 +19,7 @@ public class MiniPortraitController : MonoBehaviour
     public Sprite Christine;
     public Sprite Doug, OldMan, JimmyO, ChristineO, LouVL, Xantos, Anciana, Anciano, Steve,Tommy, Bert, DougO, LisztO, LeeO, Boulder, Toni, Keith, Kevin, Luca,Monique,Vincent, LouBK;
     public TextMeshProUGUI tm;
-    private string control;
+    private string speaker;
     public Image image;
     public string isJimmyOld = "", isChristineOld = "", currentCharacter = "";
     public string cpp;
@@ -35,7 +35,7 @@ public class MiniPortraitController : MonoBehaviour
     {
         // The sprite is chosen before the variables are refreshed, so it uses last frame's
         // variable values.
-        control = tm.text;
+        speaker = tm.text;
         SetMiniIcon();
         GetControlVariables();
     }
@@ -53,7 +53,7 @@ public class MiniPortraitController : MonoBehaviour
     private void SetMiniIcon()
     {
         // Matching is exact and case-sensitive. Names that match nothing keep the previous sprite.
-        if (control == "LEE" || control == "リー")
+        if (speaker == "LEE" || speaker == "リー")
         {
             // For LEE and LOU, an unhandled cpp also leaves the current sprite unchanged.
             if (cpp == "mm66")
@@ -65,7 +65,7 @@ public class MiniPortraitController : MonoBehaviour
                 image.sprite = LeeO;
             }
         }
-        else if (control == "LOU" || control == "ルー")
+        else if (speaker == "LOU" || speaker == "ルー")
         {
             if (cpp == "mm66")
             {
@@ -80,23 +80,23 @@ public class MiniPortraitController : MonoBehaviour
                 image.sprite = LouBK;
             }
         }
-        else if (control == "HOLT" || control == "ホルト")
+        else if (speaker == "HOLT" || speaker == "ホルト")
         {
             image.sprite = Holt;
         }
-        else if (control == "VICTORIA" || control == "ヴィクトリア")
+        else if (speaker == "VICTORIA" || speaker == "ヴィクトリア")
         {
             image.sprite = Victoria;
         }
-        else if (control == "ELSIE" || control == "エルシー")
+        else if (speaker == "ELSIE" || speaker == "エルシー")
         {
             image.sprite = Grandma;
         }
-        else if (control == "HOMBRE" || control == "MAN" || control == "男性" || control == "MANN" || control == "HOMME")
+        else if (speaker == "HOMBRE" || speaker == "MAN" || speaker == "男性" || speaker == "MANN" || speaker == "HOMME")
         {
             image.sprite = Hombre;
         }
-        else if (control == "JIMMY" || control == "ジミー")
+        else if (speaker == "JIMMY" || speaker == "ジミー")
         {
             // Only the exact string "False" selects the young portrait. Empty or unset values fall
             // through to the old one.
@@ -109,7 +109,7 @@ public class MiniPortraitController : MonoBehaviour
                 image.sprite = JimmyO;
             }
         }
-        else if (control == "CHRISTINE" || control == "クリスティーン")
+        else if (speaker == "CHRISTINE" || speaker == "クリスティーン")
         {
             if(isChristineOld == "False")
             {
@@ -120,7 +120,7 @@ public class MiniPortraitController : MonoBehaviour
                 image.sprite = ChristineO;
             }
         }
-        else if (control == "DOUG" || control == "ダグ")
+        else if (speaker == "DOUG" || speaker == "ダグ")
         {
             // Doug's portrait follows isJimmyOld, not a variable of his own.
             if(isJimmyOld == "False")
@@ -132,8 +132,8 @@ public class MiniPortraitController : MonoBehaviour
                 image.sprite = DougO;
             }
         }
-        else if (control == "VIEJO" || control == "OLD MAN" || control == "老人" || control == "LISZT" || control == "VAMPIRO" || control == "VAMPIRE" || control == "リスト" || control == "VAMPIR" 
-            || control == "吸血鬼" || control == "ALTER MANN" || control == "VIEIL HOMME")
+        else if (speaker == "VIEJO" || speaker == "OLD MAN" || speaker == "老人" || speaker == "LISZT" || speaker == "VAMPIRO" || speaker == "VAMPIRE" || speaker == "リスト" || speaker == "VAMPIR" 
+            || speaker == "吸血鬼" || speaker == "ALTER MANN" || speaker == "VIEIL HOMME")
         {
             if (isJimmyOld == "False")
             {
@@ -152,60 +152,60 @@ public class MiniPortraitController : MonoBehaviour
                 }
             }
         }
-        else if (control == "FER" || control == "NICO")
+        else if (speaker == "FER" || speaker == "NICO")
         {
             // These speakers show no portrait. The Image is left with no sprite and hidden below.
             image.sprite = null;
         }
-        else if (control == "XANTOS" || control == "ザントス")
+        else if (speaker == "XANTOS" || speaker == "ザントス")
         {
             image.sprite = Xantos;
         }
-        else if (control == "ANCIANA" || control == "OLD WOMAN" || control == "老女" || control == "ALTE FRAU" || control == "VIEILLE FEMME")
+        else if (speaker == "ANCIANA" || speaker == "OLD WOMAN" || speaker == "老女" || speaker == "ALTE FRAU" || speaker == "VIEILLE FEMME")
         {
             image.sprite = Anciana;
         }
-        else if (control == "ANCIANO" || control == "老人")
+        else if (speaker == "ANCIANO" || speaker == "老人")
         {
             image.sprite = Anciano;
         }
-        else if (control == "STEVE" || control == "スティーブ")
+        else if (speaker == "STEVE" || speaker == "スティーブ")
         {
             image.sprite = Steve;
         }
-        else if (control == "TOMMY" || control == "トミー")
+        else if (speaker == "TOMMY" || speaker == "トミー")
         {
             image.sprite = Tommy;
         }
-        else if (control == "BERT" || control == "バート")
+        else if (speaker == "BERT" || speaker == "バート")
         {
             image.sprite = Bert;
         }
-        else if (control == "BOULDER" || control == "ボルダー")
+        else if (speaker == "BOULDER" || speaker == "ボルダー")
         {
             image.sprite = Boulder;
         }
-        else if (control == "TONI" || control == "トニー")
+        else if (speaker == "TONI" || speaker == "トニー")
         {
             image.sprite = Toni;
         }
-        else if (control == "MONIQUE" || control == "モニーク")
+        else if (speaker == "MONIQUE" || speaker == "モニーク")
         {
             image.sprite = Monique;
         }
-        else if (control == "VINCENT" || control == "ヴィンセント")
+        else if (speaker == "VINCENT" || speaker == "ヴィンセント")
         {
             image.sprite = Vincent;
         }
-        else if (control == "KEITH" || control == "キース")
+        else if (speaker == "KEITH" || speaker == "キース")
         {
             image.sprite = Keith;
         }
-        else if (control == "LUCA" || control == "ルカ") 
+        else if (speaker == "LUCA" || speaker == "ルカ") 
         {
             image.sprite = Luca;
         }
-        else if (control == "KEVIN" || control == "ケビン")
+        else if (speaker == "KEVIN" || speaker == "ケビン")
         {
             image.sprite = Kevin;
         }

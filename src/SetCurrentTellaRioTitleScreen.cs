@@ -56,7 +56,7 @@ public class SetCurrentTellaRioTitleScreen : MonoBehaviour
      /// </summary>
      public void SetCurrentTellaRio()
     {
-        Naninovel.ICustomVariableManager customVariableManager = Engine.GetService<ICustomVariableManager>();
+        ICustomVariableManager customVariableManager = Engine.GetService<ICustomVariableManager>();
         if (customVariableManager == null) { return; }
 
         // Other scripts read G_tellaRio each frame to pick icons, buttons and save rules, so it

@@ -91,7 +91,7 @@ public class ShoulderIconController : MonoBehaviour
     /// </summary>
     public void ChangeIconsAccordingPP(string pp)
     {
-        Naninovel.ICustomVariableManager customVariableManager = Engine.GetService<ICustomVariableManager>();;
+        ICustomVariableManager customVariableManager = Engine.GetService<ICustomVariableManager>();
         if (customVariableManager == null) { return; }
 
         isJimmyOld = customVariableManager.GetVariableValue("isJimmyOld");

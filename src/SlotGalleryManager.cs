@@ -308,7 +308,7 @@ public class SlotGalleryManager : MonoBehaviour
                         Label_vl_7.SetActive(true);
                         Label_vl_13.SetActive(false);
                         Label_vl_19.SetActive(false);
-                        Label_vl_25.SetActive(false); ;
+                        Label_vl_25.SetActive(false);
                     }
                     if (Page.GetComponent<UnityEngine.UI.Text>().text == "3")
                     {

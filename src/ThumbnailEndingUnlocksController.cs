@@ -30,10 +30,10 @@ public class ThumbnailEndingUnlocksController : MonoBehaviour
 
     void Update()
     {
-        DebugImage();
+        ShowLockState();
     }
 
-    void DebugImage()
+    void ShowLockState()
     {
         if(endingLocked)
         {

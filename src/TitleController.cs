@@ -43,22 +43,22 @@ public class TitleController : MonoBehaviour
         // UISpriteController persists across scenes through DontDestroyOnLoad, so it is found by
         // name here.
         if(UISpriteController != null){
-            Animator aux = UISpriteController.GetComponent<Animator>();
+            Animator animator = UISpriteController.GetComponent<Animator>();
 
         // The pulp values are 1 for mm66, 2 for vl and 3 for bk. Any other value leaves the
         // renderer and animator as they were.
         switch (tellaRio)
         {
             case "vl":
-                aux.SetInteger("pulp", 2);
+                animator.SetInteger("pulp", 2);
                 UISpriteController.GetComponent<SpriteRenderer>().enabled = true;
                 break;
             case "mm66":
-                aux.SetInteger("pulp", 1);
+                animator.SetInteger("pulp", 1);
                 UISpriteController.GetComponent<SpriteRenderer>().enabled = true;
                 break;
             case "bk":
-                aux.SetInteger("pulp", 3);
+                animator.SetInteger("pulp", 3);
                 UISpriteController.GetComponent<SpriteRenderer>().enabled = true;
                 break;            
             default:

@@ -10,11 +10,11 @@ public class TitleController_2 : MonoBehaviour
     {
         // GameObject.Find searches by name on every call and sees only active objects. If none is
         // found, nothing happens.
-        GameObject test = GameObject.Find("UISpriteController_2");
+        GameObject titleImage = GameObject.Find("UISpriteController_2");
 
-        if(test != null)
+        if(titleImage != null)
         {
-            spr = test.GetComponent<SpriteRenderer>();
+            spr = titleImage.GetComponent<SpriteRenderer>();
             spr.sprite = sprite;
             spr.enabled = true;
             // Waits 1 s, then fades alpha from its current value towards 1 over 1 s.
@@ -25,10 +25,10 @@ public class TitleController_2 : MonoBehaviour
 
     public void DeactivateTitleImage()
     {
-        GameObject test = GameObject.Find("UISpriteController_2");
-        if (test != null)
+        GameObject titleImage = GameObject.Find("UISpriteController_2");
+        if (titleImage != null)
         {
-            spr = test.GetComponent<SpriteRenderer>();
+            spr = titleImage.GetComponent<SpriteRenderer>();
             // A fade still waiting or running is stopped, and alpha is zeroed so the next
             // activation fades in from transparent.
             StopAllCoroutines();

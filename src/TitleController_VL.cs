@@ -27,10 +27,7 @@ public class TitleController_VL : MonoBehaviour
     private Button MatchsticksButton;
     private Button ExitButton;
 
-    /// <summary>
-    /// g_credits holds the matchsticks flag here, not credits.
-    /// </summary>
-    private string g_solitaire, g_credits; //names are weird, but this is for operation expedience
+    private string g_solitaire, g_matchsticks;
 
     private void Awake()
     {
@@ -164,22 +161,22 @@ public class TitleController_VL : MonoBehaviour
     {
         var customVar = Engine.GetService<ICustomVariableManager>();
         g_solitaire = customVar.GetVariableValue("G_solitaire10");
-        g_credits = customVar.GetVariableValue("G_matchsticks");
+        g_matchsticks = customVar.GetVariableValue("G_matchsticks");
         // Only the exact strings "True" and "False" match; any other value, including an unset
         // variable, changes nothing and leaves the last layout in place.
-        if (g_solitaire == "True" && g_credits == "True")
+        if (g_solitaire == "True" && g_matchsticks == "True")
         {
             NavigateWithSolitaire10WithMatchsticks();
         }
-        else if (g_solitaire == "True" && g_credits == "False")
+        else if (g_solitaire == "True" && g_matchsticks == "False")
         {
             NavigateWithSolitaire10WithoutMatchsticks();
         }
-        else if (g_solitaire == "False" && g_credits == "True")
+        else if (g_solitaire == "False" && g_matchsticks == "True")
         {
             NavigateWithoutSolitaire10WithMatchsticks();
         }
-        else if (g_solitaire == "False" && g_credits == "False")
+        else if (g_solitaire == "False" && g_matchsticks == "False")
         {
             NavigateWithoutSolitaire10WithoutMatchsticks();
         }

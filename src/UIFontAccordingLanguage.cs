@@ -13,7 +13,7 @@ public class UIFontAccordingLanguage : MonoBehaviour
     
     //en esta clase se manejan los cambios de fonts en el título y el pausa según el lenguaje elegido
 
-    string str;
+    string currentLocale;
 
     ILocalizationManager localizationManager;
 
@@ -46,9 +46,9 @@ public class UIFontAccordingLanguage : MonoBehaviour
     {
         //esto se usa para que solo empieze ChangeUIFont si es que hubo una
         //cambio en el locale
-        if (localizationManager.SelectedLocale != str)
+        if (localizationManager.SelectedLocale != currentLocale)
         {
-            str = localizationManager.SelectedLocale;
+            currentLocale = localizationManager.SelectedLocale;
             ChangeUIFont();
 
         }
@@ -61,13 +61,13 @@ public class UIFontAccordingLanguage : MonoBehaviour
         {
             // Every locale other than "ja" gets df at defaultSize; the "fr" branch below produces
             // the same result.
-            if (str != "ja" && str != "fr")
+            if (currentLocale != "ja" && currentLocale != "fr")
             {
                 //si la configuración no es en japonés ni francés, el fontsize no varía
                 button.GetComponent<TextMeshProUGUI>().font = df;
                 button.GetComponent<TextMeshProUGUI>().fontSize = defaultSize;
             }
-            else if (str == "fr") //si es que es en francés 
+            else if (currentLocale == "fr") //si es que es en francés 
             {
                 if (button.name == "NewGameLabel") //si es NewGameLabel, su tamaño es defaultSize
                 {
@@ -82,7 +82,7 @@ public class UIFontAccordingLanguage : MonoBehaviour
                 }
             }
 
-            else if (str == "ja") //si es en japonés se usa el font japonés
+            else if (currentLocale == "ja") //si es en japonés se usa el font japonés
             {
                     // Every entry in Buttons needs a TextMeshProUGUI component or this line
                     // throws.

@@ -159,16 +159,14 @@ namespace Naninovel
                 case "mm66":
                     break;
                 case "vl":
-                    int vlPageActualize;
                     // Shows the page within the title: index 4 shows 1 and index 8 shows 5.
-                    vlPageActualize = control - 3;
-                    pageNumber.GetComponent<Text>().text = vlPageActualize.ToString();
+                    int vlPage = control - 3;
+                    pageNumber.text = vlPage.ToString();
                     break;
                 case "bk":
-                    int bkPageActualize;
                     // Index 9 shows 1 and index 12 shows 4.
-                    bkPageActualize = control - 8;
-                    pageNumber.GetComponent<Text>().text = bkPageActualize.ToString();
+                    int bkPage = control - 8;
+                    pageNumber.text = bkPage.ToString();
                     break;
             }
         }
