@@ -18,12 +18,12 @@ public class BeerOn : MonoBehaviour
 
     void ActivateBeer()
     {
-        var variable = Engine.GetService<ICustomVariableManager>();
+        var variableManager = Engine.GetService<ICustomVariableManager>();
 
         // Without the manager, this frame is skipped and the prop keeps its last state.
-        if(variable == null) { return; }
+        if(variableManager == null) { return; }
 
-        beerOn = variable.GetVariableValue("bk_beerOn");
+        beerOn = variableManager.GetVariableValue("bk_beerOn");
 
         // Exact, case-sensitive match. Any other value hides the child.
         if(beerOn == "True")

@@ -165,9 +165,9 @@ public class CamionController : MonoBehaviour
     {
        // Writes the crash flag into the story state. Without a running engine service this does
        // nothing.
-       var gameManager = Engine.GetService<ICustomVariableManager>();
-        if (gameManager == null) return; 
-        gameManager.SetVariableValue("BoulderAccident", "true");
+       var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return; 
+        variableManager.SetVariableValue("BoulderAccident", "true");
     }
     
     /// <summary>
@@ -176,12 +176,12 @@ public class CamionController : MonoBehaviour
     /// </summary>
     void CantMove()
     {
-       var gameManager = Engine.GetService<ICustomVariableManager>();
-        if (gameManager == null) return; 
-        gameManager.SetVariableValue("canBoulderTurnRight", "false");
-        gameManager.SetVariableValue("canBoulderTurnLeft", "false");
-        gameManager.SetVariableValue("canBoulderSpeed", "false");
-        gameManager.SetVariableValue("canBoulderBrake", "false");
+       var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return; 
+        variableManager.SetVariableValue("canBoulderTurnRight", "false");
+        variableManager.SetVariableValue("canBoulderTurnLeft", "false");
+        variableManager.SetVariableValue("canBoulderSpeed", "false");
+        variableManager.SetVariableValue("canBoulderBrake", "false");
     }
 
     /// <summary>
@@ -190,60 +190,60 @@ public class CamionController : MonoBehaviour
     /// </summary>
     void UpdatePossibleMoves()
     {
-         var gameManager = Engine.GetService<ICustomVariableManager>();
-        if (gameManager == null) return; 
+         var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return; 
         //GIRO DERECHA
         if(boulderSlot == 3 || boulderSlot == 6 || boulderSlot == 9)
         {
-            gameManager.SetVariableValue("canBoulderTurnRight", "false");
+            variableManager.SetVariableValue("canBoulderTurnRight", "false");
         }
         else
         {
-            gameManager.SetVariableValue("canBoulderTurnRight", "true");
+            variableManager.SetVariableValue("canBoulderTurnRight", "true");
         }
         //---------
 
         //GIRO IZQUIERDA
         if(boulderSlot == 1 || boulderSlot == 4 || boulderSlot == 7)
         {
-            gameManager.SetVariableValue("canBoulderTurnLeft", "false");
+            variableManager.SetVariableValue("canBoulderTurnLeft", "false");
         }
         else
         {
-            gameManager.SetVariableValue("canBoulderTurnLeft", "true");
+            variableManager.SetVariableValue("canBoulderTurnLeft", "true");
         }
         //---------
 
         //DELANTE
         if(boulderSlot == 1 || boulderSlot == 2 || boulderSlot == 3)
         {
-            gameManager.SetVariableValue("canBoulderSpeed", "false");
+            variableManager.SetVariableValue("canBoulderSpeed", "false");
         }
         else
         {
-            gameManager.SetVariableValue("canBoulderSpeed", "true");
+            variableManager.SetVariableValue("canBoulderSpeed", "true");
         }
         //---------
 
          //FRENO
         if(boulderSlot == 7 || boulderSlot == 8 || boulderSlot == 9)
         {
-            gameManager.SetVariableValue("canBoulderBrake", "false");
+            variableManager.SetVariableValue("canBoulderBrake", "false");
         }
         else
         {
-            gameManager.SetVariableValue("canBoulderBrake", "true");
+            variableManager.SetVariableValue("canBoulderBrake", "true");
         }
         //---------
 
          //CRUZAR
         if(boulderSlot == 3)
         {
-            gameManager.SetVariableValue("canBoulderCross", "true");
+            variableManager.SetVariableValue("canBoulderCross", "true");
         }
         else
         {
-            gameManager.SetVariableValue("canBoulderCross", "false");
+            variableManager.SetVariableValue("canBoulderCross", "false");
         }
         //---------
     }

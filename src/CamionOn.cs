@@ -22,9 +22,9 @@ public class CamionOn : MonoBehaviour
 
     void ActivateCamion()
 	{
-        var gameManager = Engine.GetService<ICustomVariableManager>();
-        if (gameManager == null) return;
-        camionOn = gameManager.GetVariableValue("camionOn");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return;
+        camionOn = variableManager.GetVariableValue("camionOn");
         
         // The check is case-sensitive and matches only "True", so "true" or an unset variable
         // hides the scene. It needs at least one child, or GetChild throws.

@@ -23,11 +23,11 @@ public class ExorcismSlotController : MonoBehaviour
 
     private void SetCoordinates()
     {
-        string aux1 = this.gameObject.name; 
-        string aux = transform.parent.gameObject.name;
+        string slotName = gameObject.name;
+        string rowName = transform.parent.gameObject.name;
         // Names must be plain integers such as "3"; any other name leaves the coordinate at 0
         // without error.
-        int.TryParse(aux, out h);
-        int.TryParse(aux1, out v);
+        int.TryParse(rowName, out h);
+        int.TryParse(slotName, out v);
     }
 }

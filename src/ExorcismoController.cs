@@ -21,7 +21,7 @@ public class ExorcismoController : MonoBehaviour
     public GameObject Tornado;
 
     /// <summary>
-    /// Filled at runtime from the first child's rows. DebugPosition relies on the order of this
+    /// Filled at runtime from the first child's rows. PositionSlots relies on the order of this
     /// list to place each slot.
     /// </summary>
     public List<GameObject> Slots = new List<GameObject>();
@@ -74,7 +74,7 @@ public class ExorcismoController : MonoBehaviour
     {
         // Slot positions are reapplied every frame from the h1..h7 and v1..v8 fields, so inspector
         // edits show up while playing.
-        DebugPosition();
+        PositionSlots();
         // The story flags are rewritten every frame, so they always follow the current boulderh.
         UpdatePossibleMoves();
         SetTimer();
@@ -313,9 +313,9 @@ public class ExorcismoController : MonoBehaviour
     {
         // Expects the first child to hold rows whose children are the slots. They are added row by
         // row in hierarchy order.
-        foreach (var child in transform.GetChild(0))
+        foreach (Transform child in transform.GetChild(0))
         {
-            foreach (Transform rowChild in (Transform)child)
+            foreach (Transform rowChild in child)
             {
                 Slots.Add(rowChild.gameObject);
             }
@@ -344,14 +344,14 @@ public class ExorcismoController : MonoBehaviour
     {
         Slots.Clear();
 
-        foreach (var child in Autos.transform)
+        foreach (Transform child in Autos.transform)
         {
-            ((Transform)child).gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
 
-        foreach (var child in Warnings.transform)
+        foreach (Transform child in Warnings.transform)
         {
-            ((Transform)child).gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
 
         // The first child of each Cruz object is expected at index 1 and is hidden here.
@@ -425,7 +425,7 @@ public class ExorcismoController : MonoBehaviour
     /// example, index 27 gets x = h4 and y = v3. This needs exactly 7 groups of 8 slots, and any
     /// slot past 56 is left unmoved.
     /// </summary>
-    void DebugPosition()
+    void PositionSlots()
     {
         int arrayIndex = 1;
         foreach (GameObject slot in Slots)

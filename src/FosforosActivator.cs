@@ -27,9 +27,9 @@ public class FosforosActivator : MonoBehaviour
     {
         // The service is fetched every frame; if the engine has none yet, the objects keep their
         // current state.
-        var management = Engine.GetService<ICustomVariableManager>();
-        if (management == null) return;
-        matchstickOn = management.GetVariableValue("matchstickOn");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) return;
+        matchstickOn = variableManager.GetVariableValue("matchstickOn");
         
         // Only the exact string "True" shows the objects; a missing variable or any other value,
         // including "true", hides all three.

@@ -45,7 +45,7 @@ public class FosforosInitialSetting : MonoBehaviour
     List<int> FosforosActivosDelNivel = new List<int>();
     private GameObject FosforoUI, FosforoUIText;
     public GameObject FosforoUIIcon;
-    public TMPro.TextMeshProUGUI moves;
+    public TextMeshProUGUI moves;
     public int partialMoves;
     /// <summary>
     /// Upper end of the slot numbering used by the slot cursor. It matches InvertList, which reads

@@ -210,7 +210,7 @@ public class KungFuController : MonoBehaviour
         // Integer Range excludes the max, so delays are whole seconds: 1 to 2, then 3 to 4 more.
         float randomDelay1 = Random.Range(1, 3);
 
-        float randomDelay2 = Random.Range(3, 5) + randomDelay1; ;
+        float randomDelay2 = Random.Range(3, 5) + randomDelay1;
 
         // The third delay adds both earlier ones, so it counts the first delay twice; e.g. 2, 6,
         // then 5+2+6 = 13.

@@ -18,11 +18,11 @@ public class MountRushmoreActivator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        ActivateDiceHopscotch();
+        ActivateMountRushmore();
 
     }
 
-    private void ActivateDiceHopscotch()
+    private void ActivateMountRushmore()
     {
         var variableManager = Engine.GetService<ICustomVariableManager>();
         if (variableManager == null) return;

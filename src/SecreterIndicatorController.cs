@@ -88,7 +88,7 @@ public class SecreterIndicatorController : MonoBehaviour
 
     void SetCurrentIndicator()
     {
-        Naninovel.ICustomVariableManager customVariableManager = Engine.GetService<ICustomVariableManager>();
+        ICustomVariableManager customVariableManager = Engine.GetService<ICustomVariableManager>();
         if (customVariableManager == null) { return; }
 
         // A failed parse sets currentCajon to 0, which matches no case, so the indicator stays

@@ -29,18 +29,18 @@ public class SlotTrustController : MonoBehaviour
     /// This is re-read from the active character's variable every frame. The coroutines read this
     /// field after their waits, so they always act on the latest value.
     /// </summary>
-    public int currentTrust = new int();
+    public int currentTrust;
 
     /// <summary>
     /// These hold each character's trust as it was before the script raised the animation flag. A
     /// change is detected as any difference from this value.
     /// </summary>
-    public int oldTrust_vincent = new int();
-    public int oldTrust_luca = new int();
-    public int oldTrust_keith = new int();
-    public int oldTrust_monique = new int();
-    public int oldTrust_kevin = new int();
-    public int oldTrust_toni = new int();
+    public int oldTrust_vincent;
+    public int oldTrust_luca;
+    public int oldTrust_keith;
+    public int oldTrust_monique;
+    public int oldTrust_kevin;
+    public int oldTrust_toni;
     
     /// <summary>
     /// A decrease blinks for interinEnterAnim plus three intervals: 1 + 3 × 0.2 = 1.6 s by default.

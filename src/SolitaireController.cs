@@ -51,7 +51,6 @@ public class SolitaireController : MonoBehaviour
     updateCardsDiscardedWithNani();    
     }
 
-    int intValue;
     void updateCardsDiscardedWithNani(){
         var customVariableManager = Engine.GetService<ICustomVariableManager>();
 
@@ -59,9 +58,7 @@ public class SolitaireController : MonoBehaviour
             return;
         }
 
-        intValue = cardsDiscarded;
-
-        customVariableManager.SetVariableValue("cardsDiscardedNani", intValue.ToString());
+        customVariableManager.SetVariableValue("cardsDiscardedNani", cardsDiscarded.ToString());
     }
 
     public void DealSolitaire()

@@ -29,7 +29,6 @@ public class SolitaireVCController : MonoBehaviour
     public int cardsDiscarded;
     private bool possibleMov;
     private bool cardAdded = false;
-    private int intValue;
 
     public List<GameObject> CruzSlot = new List<GameObject>();
     public Transform support_slot_1;
@@ -82,28 +81,27 @@ public class SolitaireVCController : MonoBehaviour
 
     private void updateCardsDiscardedWithNani()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
-        intValue = cardsDiscarded;
-        db.SetVariableValue("cardsDiscardedNani", intValue.ToString());
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
+        variableManager.SetVariableValue("cardsDiscardedNani", cardsDiscarded.ToString());
     }
     void CheckCruces()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
-        var cruces = db.GetVariableValue("crucesVC");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
+        var cruces = variableManager.GetVariableValue("crucesVC");
         CrucesScore.GetComponent<TextMeshProUGUI>().text = cruces;
 
         // Published every frame so the story always reads the current score.
-        db.SetVariableValue("bk_solitaire_score", score.ToString());
+        variableManager.SetVariableValue("bk_solitaire_score", score.ToString());
     }
 
     void CheckMilagro()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
 
-        var VCobjectState = db.GetVariableValue("buscarMilagroVC");
+        var VCobjectState = variableManager.GetVariableValue("buscarMilagroVC");
 
         // Only the exact string "False" turns the miracle off; any other value, including an empty
         // or missing one, turns it on.
@@ -222,9 +220,9 @@ public class SolitaireVCController : MonoBehaviour
             }
             else if (j >= 5)
             {
-                var db = Engine.GetService<ICustomVariableManager>();
+                var variableManager = Engine.GetService<ICustomVariableManager>();
                 string Value = "true";
-                db.SetVariableValue("deckWasDealt", Value);
+                variableManager.SetVariableValue("deckWasDealt", Value);
                 if (!cardAdded)
                 {
 
@@ -292,8 +290,8 @@ public class SolitaireVCController : MonoBehaviour
         ShuffleCardList();
         
         discardCardToFlip = 0;
-        var dbVariable = Engine.GetService<ICustomVariableManager>();
-        dbVariable.SetVariableValue("solitaireVCCanTurnOver", "true");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        variableManager.SetVariableValue("solitaireVCCanTurnOver", "true");
         condenaNumber = 0;
         salvationNumber = 0;
         ScoreScore.GetComponent<TextMeshProUGUI>().text = "0";
@@ -306,17 +304,17 @@ public class SolitaireVCController : MonoBehaviour
 
     public void CheckPeaksNull()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
 
         // No peaks left means no support card can be picked.
         if (Peaks.Count == 0)
         {
-            db.SetVariableValue("solitaireVCCanSupport", "false");
+            variableManager.SetVariableValue("solitaireVCCanSupport", "false");
         }
         else
         {
-            db.SetVariableValue("solitaireVCCanSupport", "true");
+            variableManager.SetVariableValue("solitaireVCCanSupport", "true");
         }
     }
     /// <summary>
@@ -326,19 +324,19 @@ public class SolitaireVCController : MonoBehaviour
     {
         Peaks[0].gameObject.GetComponent<CardController>().selected = true;
         currentSelectedCardIndex = 0;
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
 
         // With one peak there is nothing to move the selection to.
         if (Peaks.Count > 1)
         {
-            db.SetVariableValue("solitaireVCCannotSelect", "false");
-            db.SetVariableValue("solitaireVCCanSupport", "true");
+            variableManager.SetVariableValue("solitaireVCCannotSelect", "false");
+            variableManager.SetVariableValue("solitaireVCCanSupport", "true");
         }
         else
         {
-            db.SetVariableValue("solitaireVCCannotSelect", "true");
-            db.SetVariableValue("solitaireVCCanSupport", "true");
+            variableManager.SetVariableValue("solitaireVCCannotSelect", "true");
+            variableManager.SetVariableValue("solitaireVCCanSupport", "true");
         }
 
     }
@@ -386,9 +384,9 @@ public class SolitaireVCController : MonoBehaviour
     }
     public void TurnOverVC()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
-        var solitaireCanTurnOver = db.GetVariableValue("solitaireVCCanTurnOver");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
+        var solitaireCanTurnOver = variableManager.GetVariableValue("solitaireVCCanTurnOver");
         Debug.Log("ACA");
 
         if (solitaireCanTurnOver == "True" || solitaireCanTurnOver == "true")
@@ -416,7 +414,7 @@ public class SolitaireVCController : MonoBehaviour
                 // the flag blocks later flips, so Stock is never indexed beyond its end.
                 if (discardCardToFlip == Stock.Count - 1)
                 {
-                    db.SetVariableValue("solitaireVCCanTurnOver", "false");
+                    variableManager.SetVariableValue("solitaireVCCanTurnOver", "false");
                 }
                 else
                 {
@@ -446,7 +444,7 @@ public class SolitaireVCController : MonoBehaviour
 
                 if (discardCardToFlip == Stock.Count - 1)
                 {
-                    db.SetVariableValue("solitaireVCCanTurnOver", "false");
+                    variableManager.SetVariableValue("solitaireVCCanTurnOver", "false");
                 }
                 else
                 {
@@ -462,7 +460,7 @@ public class SolitaireVCController : MonoBehaviour
         {
             Debug.Log("SALE");
             // "99" tells the story that the stock is used up.
-            db.SetVariableValue("VC_handResult", "99");
+            variableManager.SetVariableValue("VC_handResult", "99");
         }
 
 
@@ -470,9 +468,9 @@ public class SolitaireVCController : MonoBehaviour
     }
     public void TurnOverVC2()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
-        var solitaireCanTurnOver = db.GetVariableValue("solitaireVCCanTurnOver");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
+        var solitaireCanTurnOver = variableManager.GetVariableValue("solitaireVCCanTurnOver");
 
         if (solitaireCanTurnOver == "True" || solitaireCanTurnOver == "true")
         {
@@ -496,7 +494,7 @@ public class SolitaireVCController : MonoBehaviour
 
             if (discardCardToFlip == Stock.Count - 1)
             {
-                db.SetVariableValue("solitaireVCCanTurnOver", "false");
+                variableManager.SetVariableValue("solitaireVCCanTurnOver", "false");
             }
             else
             {
@@ -511,15 +509,15 @@ public class SolitaireVCController : MonoBehaviour
         }
         else
         {
-            db.SetVariableValue("VC_handResult", "99");
+            variableManager.SetVariableValue("VC_handResult", "99");
         }
     }
 
     public void TurnOverVC3()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
-        var solitaireCanTurnOver = db.GetVariableValue("solitaireVCCanTurnOver");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
+        var solitaireCanTurnOver = variableManager.GetVariableValue("solitaireVCCanTurnOver");
 
         if (solitaireCanTurnOver == "True" || solitaireCanTurnOver == "true")
         {
@@ -536,7 +534,7 @@ public class SolitaireVCController : MonoBehaviour
 
             if (discardCardToFlip == Stock.Count - 1)
             {
-                db.SetVariableValue("solitaireVCCanTurnOver", "false");
+                variableManager.SetVariableValue("solitaireVCCanTurnOver", "false");
             }
             else
             {
@@ -550,46 +548,45 @@ public class SolitaireVCController : MonoBehaviour
         }
         else
         {
-            db.SetVariableValue("VC_handResult", "99");
+            variableManager.SetVariableValue("VC_handResult", "99");
         }
 
     }
 
     void CheckIfMiracleWon()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
 
         // A tie here adds to empates instead of resolving; a later miracle win adds every
         // accumulated tie to crucesVC. For example, two ties then a win adds 2 to crucesVC and
         // resets empates.
         if (MiracleSalvacion.GetComponent<CardController>().cardNumber > MiracleCondena.GetComponent<CardController>().cardNumber)
         {
-            db.SetVariableValue("VC_handResult", "1");
+            variableManager.SetVariableValue("VC_handResult", "1");
 
 
-            var VCobjectState = db.GetVariableValue("crucesVC");
+            var cruces = variableManager.GetVariableValue("crucesVC");
 
             int crucesVC = 0;
-                string tempNumberCruces = VCobjectState;
-                // A missing or non-numeric crucesVC parses as 0, so the tie count becomes the new
-                // total.
-                int.TryParse(tempNumberCruces, out crucesVC);
+            // A missing or non-numeric crucesVC parses as 0, so the tie count becomes the new
+            // total.
+            int.TryParse(cruces, out crucesVC);
             crucesVC += empates;
             string newCantidadCruces = crucesVC.ToString();
-            db.SetVariableValue("crucesVC", newCantidadCruces);
+            variableManager.SetVariableValue("crucesVC", newCantidadCruces);
             empates = 0;
 
             StartCoroutine(MiracleWon());
         }
         else if (MiracleSalvacion.GetComponent<CardController>().cardNumber < MiracleCondena.GetComponent<CardController>().cardNumber)
         {
-            db.SetVariableValue("VC_handResult", "2");
+            variableManager.SetVariableValue("VC_handResult", "2");
             MiracleToMove.Clear();
         }
         else if (MiracleSalvacion.GetComponent<CardController>().cardNumber == MiracleCondena.GetComponent<CardController>().cardNumber)
         {
-            db.SetVariableValue("VC_handResult", "3");
+            variableManager.SetVariableValue("VC_handResult", "3");
             empates++;
         }
 
@@ -810,12 +807,12 @@ public class SolitaireVCController : MonoBehaviour
 
     void CheckIfWinHand()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
         if (salvationNumber > condenaNumber)
         {
             Debug.Log("Ganaste");
-            db.SetVariableValue("VC_handResult", "1");
+            variableManager.SetVariableValue("VC_handResult", "1");
 
             StartCoroutine(HandWon());
 
@@ -825,13 +822,13 @@ public class SolitaireVCController : MonoBehaviour
             Debug.Log("Perdiste");
             // Saves the losing salvation total as the base for a following miracle round.
             scorePreMilagro = salvationNumber;
-            db.SetVariableValue("VC_handResult", "2");
+            variableManager.SetVariableValue("VC_handResult", "2");
 
         }
         else if (condenaNumber == salvationNumber)
         {
             Debug.Log("Empataste");
-            db.SetVariableValue("VC_handResult", "3");
+            variableManager.SetVariableValue("VC_handResult", "3");
             empates++;
 
         }
@@ -991,28 +988,28 @@ public class SolitaireVCController : MonoBehaviour
 
     private void CheckIfUndoPossible()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
         if (!milagro)
         {
             if (Support.Count != 0)
             {
-                db.SetVariableValue("VCcanUndo", "true");
+                variableManager.SetVariableValue("VCcanUndo", "true");
             }
             else
             {
-                db.SetVariableValue("VCcanUndo", "false");
+                variableManager.SetVariableValue("VCcanUndo", "false");
             }
         }
         else
         {
             if (MiracleSupport.Count != 0)
             {
-                db.SetVariableValue("VCcanUndo", "true");
+                variableManager.SetVariableValue("VCcanUndo", "true");
             }
             else
             {
-                db.SetVariableValue("VCcanUndo", "false");
+                variableManager.SetVariableValue("VCcanUndo", "false");
             }
         }
 
@@ -1022,8 +1019,8 @@ public class SolitaireVCController : MonoBehaviour
 
     public void ConfirmMiracle()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
 
         int miracleCardsNumber = 0;
         empates = 0;
@@ -1035,13 +1032,13 @@ public class SolitaireVCController : MonoBehaviour
         // one tie.
         if (salvationNumber == condenaNumber)
         {
-            db.SetVariableValue("milagroVC", "true");
+            variableManager.SetVariableValue("milagroVC", "true");
 
             empates++;
         }
         else
         {
-            db.SetVariableValue("milagroVC", "false");
+            variableManager.SetVariableValue("milagroVC", "false");
         }
 
 
@@ -1100,23 +1097,22 @@ public class SolitaireVCController : MonoBehaviour
 
     public void CheckIfCrossReplenish()
     {
-        var db = Engine.GetService<ICustomVariableManager>();
-        if (db == null) { return; }
-        var VCobjectState = db.GetVariableValue("crucesVC");
+        var variableManager = Engine.GetService<ICustomVariableManager>();
+        if (variableManager == null) { return; }
+        var cruces = variableManager.GetVariableValue("crucesVC");
 
         int crucesVC = 0;
-            string tempNumberCruces = VCobjectState;
-            int.TryParse(tempNumberCruces, out crucesVC);
+        int.TryParse(cruces, out crucesVC);
 
         // The cross can be refilled only while a slot is empty and the player holds at least one
         // crucesVC.
         if (Peaks.Count < 5 && crucesVC > 0)
         {
-            db.SetVariableValue("crossCanBeReplenishVC", "true");
+            variableManager.SetVariableValue("crossCanBeReplenishVC", "true");
         }
         else
         {
-            db.SetVariableValue("crossCanBeReplenishVC", "false");
+            variableManager.SetVariableValue("crossCanBeReplenishVC", "false");
         }
 
     }
@@ -1125,9 +1121,9 @@ public class SolitaireVCController : MonoBehaviour
         int counter = 1;
         foreach (var card in CruzSlot)
         {
-            var db = Engine.GetService<ICustomVariableManager>();
-            if (db == null) { return; }
-            var solitaireCanTurnOver = db.GetVariableValue("solitaireVCCanTurnOver");
+            var variableManager = Engine.GetService<ICustomVariableManager>();
+            if (variableManager == null) { return; }
+            var solitaireCanTurnOver = variableManager.GetVariableValue("solitaireVCCanTurnOver");
 
             if (solitaireCanTurnOver == "True" || solitaireCanTurnOver == "true")
             {
@@ -1138,7 +1134,7 @@ public class SolitaireVCController : MonoBehaviour
                     // instead of drawing past the end.
                     if (discardCardToFlip == Stock.Count - 1)
                     {
-                        db.SetVariableValue("solitaireVCCanTurnOver", "false");
+                        variableManager.SetVariableValue("solitaireVCCanTurnOver", "false");
                     }
                     Stock[discardCardToFlip].gameObject.GetComponent<CardController>().cardCover = false;
                     Stock[discardCardToFlip].gameObject.transform.DOMove(card.transform.position, 0.2f);
@@ -1157,7 +1153,7 @@ public class SolitaireVCController : MonoBehaviour
             }
             else
             {
-                db.SetVariableValue("VC_handResult", "99");
+                variableManager.SetVariableValue("VC_handResult", "99");
             }
 
         }

@@ -166,7 +166,7 @@ public class SolitaireXController : MonoBehaviour{
         }
         ICustomVariableManager variableManager = Engine.GetService<ICustomVariableManager>();
         string binValue = "true";
-        variableManager .SetVariableValue("deckWasDealt", binValue);
+        variableManager.SetVariableValue("deckWasDealt", binValue);
 
         // Cleared only after dealing, so the per-frame checks can then turn the buttons off when
         // Uncovers or Stock run out.
@@ -307,8 +307,7 @@ public class SolitaireXController : MonoBehaviour{
     public void MoveCardToSumList(){ // moves selected card
         foreach(GameObject card in Uncovers){
             if(card.GetComponent<CardController>().selected){
-                GameObject cardTouse = card;
-                StartCoroutine(MoveCardToOtherSlot(cardTouse));
+                StartCoroutine(MoveCardToOtherSlot(card));
                 break;
             }
         }
@@ -420,7 +419,7 @@ public class SolitaireXController : MonoBehaviour{
         if(FirstElementsStack.Count !=0){
             
             Debug.Log(FirstElementsStack[FirstElementsStack.Count-1].name);
-            int num = 20;
+            int sortingOrder = 20;
             // Only an exact sum of 10 clears the row; any other sum just reports false to the
             // story.
             if(currentSum == 10){
@@ -429,12 +428,12 @@ public class SolitaireXController : MonoBehaviour{
                 ControlTenToNaninovel(sumIsTen);
 
                 foreach(GameObject card in TurnSum){
-                    card.GetComponent<SpriteRenderer>().sortingOrder = num;
+                    card.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
                     // Cleared cards slide off to the right, face down, with the first card on top.
                     card.transform.DOMove(new Vector3(1.0f, card.transform.position.y, card.transform.position.z), .2f);
                     card.GetComponent<CardController>().cardCover = true;
                     ScoreTens.Add(card);                                                            // ADD TO SCORING CARDS
-                    num--;
+                    sortingOrder--;
                 }
                 TurnSum.Clear();
                 // The base card used is dropped; if another revealed base remains it becomes the
@@ -466,16 +465,16 @@ public class SolitaireXController : MonoBehaviour{
     }
 
     public void IsItATen(){
-        bool test = false;
+        bool tenCards = false;
         // Reports whether this ten used exactly ten cards.
         if(TurnSum.Count == 10){
-            test = true;
+            tenCards = true;
         }
-        Naninovel.Engine.GetService<ICustomVariableManager>().SetVariableValue("xIsItATen", test.ToString());
+        Engine.GetService<ICustomVariableManager>().SetVariableValue("xIsItATen", tenCards.ToString());
     }
 
     private void ControlTenToNaninovel(bool ten){
-        Naninovel.Engine.GetService<ICustomVariableManager>().SetVariableValue("xSumIsTen", ten.ToString());
+        Engine.GetService<ICustomVariableManager>().SetVariableValue("xSumIsTen", ten.ToString());
     }
 
     IEnumerator SortScoreTens(){
@@ -509,8 +508,8 @@ public class SolitaireXController : MonoBehaviour{
                 bool binValue = false;
                 endGame = true;
                 ICustomVariableManager variableManager = Engine.GetService<ICustomVariableManager>(); 
-                variableManager .SetVariableValue("xMoveCardEnabled", binValue.ToString());
-                variableManager .SetVariableValue("xUndoEnabled", binValue.ToString());
+                variableManager.SetVariableValue("xMoveCardEnabled", binValue.ToString());
+                variableManager.SetVariableValue("xUndoEnabled", binValue.ToString());
             }else{
                 StartCoroutine(DealToFreeSlots_01());
             }
@@ -581,7 +580,7 @@ public class SolitaireXController : MonoBehaviour{
                 endGame = true;
                 ICustomVariableManager variableManager = Engine.GetService<ICustomVariableManager>(); 
                 variableManager.SetVariableValue("xMoveCardEnabled", binValue2.ToString());
-                variableManager .SetVariableValue("xUndoEnabled", binValue2.ToString());
+                variableManager.SetVariableValue("xUndoEnabled", binValue2.ToString());
                 variableManager.SetVariableValue("xNoMoreTurns", binValue.ToString());
                 Debug.Log("no sale carta nueva");
             }

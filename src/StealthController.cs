@@ -6,7 +6,6 @@ using Naninovel;
 using DG.Tweening;
 using System;
 using UnityEngine.InputSystem;
-using static UnityEngine.GraphicsBuffer;
 
 /// <summary>
 /// Stealth minigame. Two watchers glance left or right at random, and a discard through window 1 or

@@ -27,8 +27,6 @@ namespace UnityEngine
         public AudioClip(string name) { this.name = name; }
     }
 
-    public sealed class GraphicsBuffer { }
-
     public class Renderer : Component
     {
         public bool enabled { get; set; } = true;
