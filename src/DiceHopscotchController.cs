@@ -1064,10 +1064,10 @@ public class DiceHopscotchController : MonoBehaviour
         };
 
         // Random.Range with int arguments excludes the upper bound, so the index runs from 0 to 5.
-        int boba = UnityEngine.Random.Range(0, startValues.Count);
+        int startIndex = UnityEngine.Random.Range(0, startValues.Count);
 
-        dice.GetComponent<DiceHSController>().diceValue = startValues[boba];
-        winCondition = startValues[boba];
+        dice.GetComponent<DiceHSController>().diceValue = startValues[startIndex];
+        winCondition = startValues[startIndex];
 
         var variableManager = Engine.GetService<ICustomVariableManager>();
         if (variableManager == null) { return; }
@@ -1076,53 +1076,53 @@ public class DiceHopscotchController : MonoBehaviour
         // set either way.
         variableManager.SetVariableValue("HSWinCondition", winCondition.ToString());
 
-        Debug.Log(startValues[boba]);
+        Debug.Log(startValues[startIndex]);
 
         // The left face can be neither the top face nor its opposite (7 minus the top). That
         // leaves four choices, and each list below holds exactly those four.
-        switch (startValues[boba])
+        switch (startValues[startIndex])
         {
             
             case 1:
                 List<int> sideValues1 = new List<int> { 2, 3, 4, 5 };
-                int sideBoba1 = UnityEngine.Random.Range(0, sideValues1.Count);
-                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues1[sideBoba1];
-                Debug.Log(sideValues1[sideBoba1]);
+                int sideIndex1 = UnityEngine.Random.Range(0, sideValues1.Count);
+                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues1[sideIndex1];
+                Debug.Log(sideValues1[sideIndex1]);
 
             break;
             case 2:
                 List<int> sideValues2 = new List<int> { 1, 3, 4, 6 };
-                int sideBoba2 = UnityEngine.Random.Range(0, sideValues2.Count);
-                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues2[sideBoba2];
-                Debug.Log(sideValues2[sideBoba2]);
+                int sideIndex2 = UnityEngine.Random.Range(0, sideValues2.Count);
+                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues2[sideIndex2];
+                Debug.Log(sideValues2[sideIndex2]);
 
             break;
             case 3:
                 List<int> sideValues3 = new List<int> { 1, 2, 5, 6 };
-                int sideBoba3 = UnityEngine.Random.Range(0, sideValues3.Count);
-                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues3[sideBoba3];
-                Debug.Log(sideValues3[sideBoba3]);
+                int sideIndex3 = UnityEngine.Random.Range(0, sideValues3.Count);
+                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues3[sideIndex3];
+                Debug.Log(sideValues3[sideIndex3]);
 
             break;
             case 4:
                 List<int> sideValues4 = new List<int> { 1, 2, 5, 6 };
-                int sideBoba4 = UnityEngine.Random.Range(0, sideValues4.Count);
-                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues4[sideBoba4];
-                Debug.Log(sideValues4[sideBoba4]);
+                int sideIndex4 = UnityEngine.Random.Range(0, sideValues4.Count);
+                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues4[sideIndex4];
+                Debug.Log(sideValues4[sideIndex4]);
 
             break;
             case 5:
                 List<int> sideValues5 = new List<int> { 1, 3, 4, 6 };
-                int sideBoba5 = UnityEngine.Random.Range(0, sideValues5.Count);
-                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues5[sideBoba5];
-                Debug.Log(sideValues5[sideBoba5]);
+                int sideIndex5 = UnityEngine.Random.Range(0, sideValues5.Count);
+                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues5[sideIndex5];
+                Debug.Log(sideValues5[sideIndex5]);
 
             break;
             case 6:
                 List<int> sideValues6 = new List<int> { 2, 3, 4, 5 };
-                int sideBoba6 = UnityEngine.Random.Range(0, sideValues6.Count);
-                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues6[sideBoba6];
-                Debug.Log(sideValues6[sideBoba6]);
+                int sideIndex6 = UnityEngine.Random.Range(0, sideValues6.Count);
+                dice.GetComponent<DiceHSController>().diceValueLeft = sideValues6[sideIndex6];
+                Debug.Log(sideValues6[sideIndex6]);
 
             break;
         }

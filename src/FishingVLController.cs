@@ -64,11 +64,11 @@ public class FishingVLController : MonoBehaviour
         if (GameObject.Find("FishingVL") != null) {
             PescaController = GameObject.Find("FishingVL");
         }
-        ICustomVariableManager lvs = Engine.GetService<ICustomVariableManager>();
+        ICustomVariableManager variableManager = Engine.GetService<ICustomVariableManager>();
         // Without the Naninovel variable service, no setup runs at all, so the bar keeps whatever
         // state it had before.
-        if (lvs == null) { return; }
-        currentLocation = lvs.GetVariableValue("vl_fishingPlace");
+        if (variableManager == null) { return; }
+        currentLocation = variableManager.GetVariableValue("vl_fishingPlace");
         // Only the values "1" and "2" change the bar sprite. Any other location keeps the current
         // sprite.
         switch (currentLocation) {

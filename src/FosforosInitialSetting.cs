@@ -880,8 +880,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 else
                 {
@@ -911,8 +910,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                     vars.SetVariableValue("fosforoSolutionDougDesign", "1");
                     print("Solución 1");
                 }
@@ -936,8 +934,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                     vars.SetVariableValue("fosforoSolutionDougDesign", "2");
                     print("Solución 2");
                 }
@@ -961,8 +958,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                     vars.SetVariableValue("fosforoSolutionDougDesign", "3");
                     print("Solución 3");
                 }
@@ -986,8 +982,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                     vars.SetVariableValue("fosforoSolutionDougDesign", "4");
                     print("Solución 4");
                 }
@@ -1010,8 +1005,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 12:
@@ -1028,8 +1022,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 13:
@@ -1047,8 +1040,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 14:
@@ -1067,8 +1059,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 15:
@@ -1086,8 +1077,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 16:
@@ -1103,8 +1093,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 17:
@@ -1123,8 +1112,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 18:
@@ -1139,8 +1127,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 19:
@@ -1155,8 +1142,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             case 20:
@@ -1175,8 +1161,7 @@ public class FosforosInitialSetting : MonoBehaviour
                 {
                     var vars = Engine.GetService<ICustomVariableManager>();
                     if (vars == null) { return; }
-                    string chg = "True";
-                    vars.SetVariableValue("fosforoWin", chg);
+                    vars.SetVariableValue("fosforoWin", "True");
                 }
                 break;
             default:
