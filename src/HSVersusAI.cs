@@ -329,7 +329,6 @@ public class HSVersusAI : MonoBehaviour
         dice.GetComponent<DiceHSController>().diceValue = values[rand_num];
         // The win target is fixed at roll time and does not follow later rolls of the die.
         vsWinCondition = values[rand_num];
-        Random rdSide = rd;
         switch (values[rand_num])
         {
              case 1:
@@ -339,7 +338,7 @@ public class HSVersusAI : MonoBehaviour
                  valuesSide11.Add(4);
                  valuesSide11.Add(5);
                  
-                 int rand_num11 = rdSide.Next(valuesSide11.Count);
+                 int rand_num11 = rd.Next(valuesSide11.Count);
                  dice.GetComponent<DiceHSController>().diceValueLeft = valuesSide11[rand_num11];
                  break;
              case 2:
@@ -349,7 +348,7 @@ public class HSVersusAI : MonoBehaviour
                  valuesSide21.Add(4);
                  valuesSide21.Add(6);
                  
-                 int rand_num21 = rdSide.Next(valuesSide21.Count);
+                 int rand_num21 = rd.Next(valuesSide21.Count);
                  dice.GetComponent<DiceHSController>().diceValueLeft = valuesSide21[rand_num21];
                  break;
              case 3:
@@ -359,7 +358,7 @@ public class HSVersusAI : MonoBehaviour
                  valuesSide31.Add(5);
                  valuesSide31.Add(6);
                  
-                 int rand_num31 = rdSide.Next(valuesSide31.Count);
+                 int rand_num31 = rd.Next(valuesSide31.Count);
                  dice.GetComponent<DiceHSController>().diceValueLeft = valuesSide31[rand_num31];
                  break;
              case 4:
@@ -369,7 +368,7 @@ public class HSVersusAI : MonoBehaviour
                  valuesSide41.Add(5);
                  valuesSide41.Add(6);
                  
-                 int rand_num41 = rdSide.Next(valuesSide41.Count);
+                 int rand_num41 = rd.Next(valuesSide41.Count);
                  dice.GetComponent<DiceHSController>().diceValueLeft = valuesSide41[rand_num41];
                  break;
              case 5:
@@ -379,7 +378,7 @@ public class HSVersusAI : MonoBehaviour
                  valuesSide51.Add(4);
                  valuesSide51.Add(6);
                  
-                 int rand_num51 = rdSide.Next(valuesSide51.Count);
+                 int rand_num51 = rd.Next(valuesSide51.Count);
                  dice.GetComponent<DiceHSController>().diceValueLeft = valuesSide51[rand_num51];
                  break;
              case 6:
@@ -389,7 +388,7 @@ public class HSVersusAI : MonoBehaviour
                  valuesSide61.Add(4);
                  valuesSide61.Add(5);
                  
-                 int rand_num61 = rdSide.Next(valuesSide61.Count);
+                 int rand_num61 = rd.Next(valuesSide61.Count);
                  dice.GetComponent<DiceHSController>().diceValueLeft = valuesSide61[rand_num61];
                  break;
         }
